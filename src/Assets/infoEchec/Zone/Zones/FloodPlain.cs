@@ -1,0 +1,7 @@
+public class FloodPlain : HumidZone
+{
+	public override void  InitCase()
+	{
+		base.InitCase(8);
+	}
+}

@@ -1,0 +1,7 @@
+public class Ponds : HumidZone
+{
+	public override void  InitCase()
+	{
+		base.InitCase(7);
+	}
+}

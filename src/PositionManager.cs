@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PositionManager : MonoBehaviour 
+{
+
+	public int Position;
+
+}
