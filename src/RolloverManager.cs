@@ -247,7 +247,7 @@ public class RolloverManager : MonoBehaviour
 			}
             HumidZoneRolloverPanel.SetActive(true);
         }
-        else if (cs.montype == Case.TypeCase.Water)
+        else if (cs.montype == Case.TypeCase.WATER)
         {
             WaterCase wc = (WaterCase)cs;
 

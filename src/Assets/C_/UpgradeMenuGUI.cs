@@ -45,7 +45,7 @@ public class UpgradeMenuGUI : MonoBehaviour {
 		LineManagerScript.TotalManagerScript.UpgradeMenu(true);
 
 		Affiche(cs);
-		if (CaseScript.montype == EnumSystem.mytype.water)
+		if (CaseScript.montype == Case.TypeCase.WATER)
 		{
 			WaterDescription.ShowWaterDescription(CaseScript);
 		}
@@ -188,7 +188,7 @@ public class UpgradeMenuGUI : MonoBehaviour {
 		LineManagerScript.LineUpgrade(CaseScript , i);
 		Affiche(cs);
 
-		if (CaseScript.montype == EnumSystem.mytype.water)
+		if (CaseScript.montype == Case.TypeCase.WATER)
 		{
 			WaterDescription.InstantUpdate(CaseScript);
 		}
