@@ -119,8 +119,14 @@ namespace UnityEngine
 
 	public class MeshFilter : Component
 	{
-		public Mesh mesh = new Mesh();
-		public Mesh sharedMesh { get { return mesh; } set { mesh = value; } }
+		public Mesh sharedMesh = new Mesh();
+		[System.NonSerialized] Mesh instance;
+		// As the engine does, each filter's mesh is its own copy of the shared one, made on first use.
+		public Mesh mesh
+		{
+			get { return instance ?? (instance = new Mesh { vertices = (Vector3[])sharedMesh.vertices.Clone() }); }
+			set { sharedMesh = value; instance = value; }
+		}
 	}
 
 	public class LineRenderer : Renderer

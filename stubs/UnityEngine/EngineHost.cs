@@ -260,7 +260,7 @@ namespace UnityEngine
 			if (from is Behaviour) ((Behaviour)to).SetEnabledSilently(((Behaviour)from).enabled);
 			for (Type t = from.GetType(); t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsInitOnly) f.SetValue(to, Remap(f.GetValue(from), map));
+					if (!f.IsInitOnly && (f.Attributes & FieldAttributes.NotSerialized) == 0) f.SetValue(to, Remap(f.GetValue(from), map));
 		}
 
 		static object Remap(object value, Dictionary<Object, Object> map)

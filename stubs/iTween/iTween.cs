@@ -22,7 +22,7 @@ public class iTween : MonoBehaviour
 	float delay;
 	EaseType ease = EaseType.easeInOutSine;
 	float elapsed;
-	bool started;
+	bool begun;
 	bool done;
 
 	Vector3 fromV, toV;
@@ -52,7 +52,7 @@ public class iTween : MonoBehaviour
 		tw.toF = tw.source.volume;
 		tw.fromF = Num(args, "volume", tw.toF);
 		tw.source.volume = tw.fromF;
-		tw.started = true;
+		tw.begun = true;
 	}
 
 	// Ends every tween on target.
@@ -163,9 +163,9 @@ public class iTween : MonoBehaviour
 		if (done) return;
 		elapsed += Time.deltaTime;
 		if (elapsed < delay) return;
-		if (!started)
+		if (!begun)
 		{
-			started = true;
+			begun = true;
 			Begin();
 		}
 		float t = (elapsed - delay) >= duration ? 1f : (elapsed - delay) / duration;
