@@ -29,9 +29,15 @@ namespace Example
 			sound.GameplayAudioSource = gameplay;
 			am.SoundManagerScript = sound;
 
-			GameObject fullScreen = Obj("FullScreenManager", null);
-			fullScreen.tag = "FullScreenManager";
-			FullScreenManager fsm = fullScreen.AddComponent<FullScreenManager>();
+			// FullScreenManager keeps itself across levels and a second one destroys itself in Awake: back from the board, the kept one.
+			GameObject fullScreen = GameObject.FindGameObjectWithTag("FullScreenManager");
+			if (!fullScreen)
+			{
+				fullScreen = Obj("FullScreenManager", null);
+				fullScreen.tag = "FullScreenManager";
+				fullScreen.AddComponent<FullScreenManager>();
+			}
+			FullScreenManager fsm = fullScreen.GetComponent<FullScreenManager>();
 			GameObject graphics = Obj("GraphicsManager", null);
 			GraphicsManager gm = graphics.AddComponent<GraphicsManager>();
 
@@ -128,6 +134,7 @@ namespace Example
 			Button("FullScreenOnButton", options, fullScreen, "FullScreen");
 			Button("FullScreenOffButton", options, fullScreen, "NoFullScreen");
 			fsm.ToggleButton = Obj("FullScreenToggle", options, Screen.fullScreen);   // shown while in full screen
+			sound.UIButtonSoundList = ui.GetComponentsInChildren<UIButtonSound>(true);   // every page's button sounds, as the inspector lists them
 		}
 
 		static GameObject Obj(string name, GameObject parent, bool active = true)
