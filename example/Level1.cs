@@ -84,12 +84,12 @@ namespace Example
 			sound.GameplayAudioSource = gameplay;
 			am.SoundManagerScript = sound;
 
-			// GUIManager, with ConstructionMenuGUI on its object: its SendMessage("CloseMenu") closes the construction menu.
-			// (GestionCenterGUI has its own object: beside ConstructionMenuGUI, the town's OpenMenu and the general upgrades'
-			// SelectUpgrade messages would reach ConstructionMenuGUI's methods of the same names too.)
+			// GUIManager, with GestionCenterGUI on its object (below): its SendMessage("CloseMenu") closes the town menu, and the town's
+			// OpenMenu and the general upgrades' SelectUpgrade reach it alone. ConstructionMenuGUI, which has methods of those names and
+			// which GUIManager and UpgradeMenuGUI call through their fields, has its own object, the target of its miniatures and slots.
 			GameObject guiObj = Obj("GUIManager", ui);
 			GUIManager gui = guiObj.AddComponent<GUIManager>();
-			ConstructionMenuGUI construction = guiObj.AddComponent<ConstructionMenuGUI>();
+			ConstructionMenuGUI construction = Obj("ConstructionMenuGUI", ui).AddComponent<ConstructionMenuGUI>();
 			gui.TotalManagerScript = tm;
 			gui.ConstructionMenuGUIScript = construction;
 			gui.My3dCamera = camera3d;
@@ -272,11 +272,11 @@ namespace Example
 			for (int i = 0; i < BuildableRanks.Length; i++)
 			{
 				int r = BuildableRanks[i];
-				UIImageButton2 b = ImageButton("Miniature" + r, constructionMenu, guiObj, "SelectUpdateRank");
+				UIImageButton2 b = ImageButton("Miniature" + r, constructionMenu, construction.gameObject, "SelectUpdateRank");
 				b.gameObject.AddComponent<Argument>().number = r;
-				Message<UIButtonMessage>(b.gameObject, guiObj, "ActiveRollover", UIButtonMessage.Trigger.OnMouseOver);
+				Message<UIButtonMessage>(b.gameObject, construction.gameObject, "ActiveRollover", UIButtonMessage.Trigger.OnMouseOver);
 				Message<UIButtonMessage>(b.gameObject, b.gameObject, "ShowRollover", UIButtonMessage.Trigger.OnMouseOver);
-				Message<UIButtonMessage>(b.gameObject, guiObj, "DisactiveRollover", UIButtonMessage.Trigger.OnMouseOut);
+				Message<UIButtonMessage>(b.gameObject, construction.gameObject, "DisactiveRollover", UIButtonMessage.Trigger.OnMouseOut);
 				Rollover(b.gameObject, construction.RolloverList[r], "MiniatureInfo" + r, gui).isInterface = true;
 				construction.ConstruireRolloverList[i] = Obj("ConstruireRollover" + r, b.gameObject, false);
 				construction.ConstructionImpossibleList[i] = Obj("ConstructionImpossible" + r, b.gameObject, false).AddComponent<UISprite>();
@@ -313,7 +313,7 @@ namespace Example
 			gui.AlertPositionner = city.transform;
 			gui.CityRollover = Obj("CityRollover", ui, false);
 
-			GameObject gestionObj = Obj("GestionCenter", ui);
+			GameObject gestionObj = guiObj;
 			GestionCenterGUI gestion = gestionObj.AddComponent<GestionCenterGUI>();
 			gestion.TotalManagerScript = tm;
 			gestion.UpgradeMenuGUIScript = upgradeMenu;
@@ -430,8 +430,8 @@ namespace Example
 			Message<UIButtonMessage2>(slot, gui, "ShowRollover", UIButtonMessage.Trigger.OnMouseOver);
 			Message<UIButtonMessage2>(slot, gui, "HideRollover", UIButtonMessage.Trigger.OnMouseOut);
 			foreach (UIButtonMessage2 m in new[] {
-				Message<UIButtonMessage2>(slot, gui, "RecupAll", UIButtonMessage.Trigger.OnMouseOver),
-				Message<UIButtonMessage2>(slot, gui, "ChangeCase", UIButtonMessage.Trigger.OnClick) })
+				Message<UIButtonMessage2>(slot, upgradeMenu.ConstructionMenuGUIScript.gameObject, "RecupAll", UIButtonMessage.Trigger.OnMouseOver),
+				Message<UIButtonMessage2>(slot, upgradeMenu.ConstructionMenuGUIScript.gameObject, "ChangeCase", UIButtonMessage.Trigger.OnClick) })
 			{
 				m.intern = false;
 				m.enabled = false;

@@ -47,6 +47,7 @@ public class UpgradeMenuGUI : MonoBehaviour {
 		Affiche(cs);
 		if (CaseScript.montype == Case.TypeCase.WATER)
 		{
+			WaterDescription.HideWaterDescription();
 			WaterDescription.ShowWaterDescription(CaseScript);
 		}
 		else

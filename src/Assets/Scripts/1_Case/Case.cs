@@ -204,31 +204,31 @@ public class Case : MonoBehaviour {
 		string name = u.UpgradeName;
 
 		switch (name) {
-		case "protected zone":
+		case "Protection":
 			LineManagerScript.TotalManagerScript.LearningManagerScript.BuildProtectedZone();
 			break;
 		case "Valorisation":
 			LineManagerScript.TotalManagerScript.LearningManagerScript.BuildValorisation();
 			break;
-		case "meander":
+		case "Méandres":
 			LineManagerScript.TotalManagerScript.LearningManagerScript.BuildMeander();
 			break;
-		case "HydroElectricity":
+		case "Barrage Hydroélectrique":
 			LineManagerScript.TotalManagerScript.LearningManagerScript.BuildHydroElectricity();
 			break;
-		case "Amenaged River":
+		case "Berge aménagée":
 			LineManagerScript.TotalManagerScript.LearningManagerScript.BuildAmenagedRiver();
 			break;
-		case "Impacts reduction":
+		case "Réduction des impacts":
 			LineManagerScript.TotalManagerScript.LearningManagerScript.BuildImpactsReductions();
 			break;
-		case "bio agriculture":
+		case "agriculture bio":
 			LineManagerScript.TotalManagerScript.LearningManagerScript.BuildBioAgriculture();
 			break;
-		case "intensive agriculture":
+		case "Agriculture intensive":
 			LineManagerScript.TotalManagerScript.LearningManagerScript.BuildIntensiveAgriculture();
 			break;
-		case "buffer strips":
+		case "Bandes enherbées":
 			LineManagerScript.TotalManagerScript.LearningManagerScript.BuildBufferStrips();
 			break;
 		default : 
