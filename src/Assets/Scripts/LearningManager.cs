@@ -133,7 +133,7 @@ public class LearningManager : MonoBehaviour {
 		if(ImpactsReductionBuilt){
 			TotalManagerScript.ScorePoints += ImpactsReductionBuiltBonus;
 			FonctionnalitePoints += ImpactsReductionBuiltBonus;
-			
+			UsedFonctionnalite +=1;
 		}
 		TotalFonctionnalite += 1;
 
