@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 //On river and wetland prefabs: bends the case's water surface so that it meets its neighbours.
-//The surface is the mesh under WaterPlaneParent; its upstream edge is the row of vertices of highest local z,
-//its downstream edge the row of lowest local z.
+//The surface is the mesh under WaterPlaneParent; its upstream edge is the row of vertices of lowest local z,
+//its downstream edge the row of highest local z (the board runs from the mountain to the town along z).
 public class CaseWaterManager : MonoBehaviour {
 
 	public GameObject WaterPlaneParent;
@@ -56,10 +56,10 @@ public class CaseWaterManager : MonoBehaviour {
 			Vector3[] vertices = new Vector3[start.Length];
 			for (int i=0; i<start.Length; i++) {
 				Vector3 v = start[i];
-				if (moveTop && Mathf.Abs(v.z - maxZ) < 0.0001f) {
+				if (moveTop && Mathf.Abs(v.z - minZ) < 0.0001f) {
 					v.y = Mathf.Lerp(start[i].y, localTop, k);
 				}
-				else if (Mathf.Abs(v.z - minZ) < 0.0001f) {
+				else if (Mathf.Abs(v.z - maxZ) < 0.0001f) {
 					v.y = Mathf.Lerp(start[i].y, localBottom, k);
 				}
 				vertices[i] = v;

@@ -162,7 +162,7 @@ public class GUIManager : MonoBehaviour {
 
     public void OpenOptions()
     {
-        OldTimeScale = Time.timeScale;
+        if (!OptionsMenu.activeSelf && !ObjectifsMenu.activeSelf) OldTimeScale = Time.timeScale;
         CloseTips();
         CloseObjectifs();
         SendMessage("CloseMenu", SendMessageOptions.DontRequireReceiver);
@@ -186,6 +186,7 @@ public class GUIManager : MonoBehaviour {
     {
         if(!isOpenTips)
         {
+            if (!OptionsMenu.activeSelf && !ObjectifsMenu.activeSelf) OldTimeScale = Time.timeScale;
             CloseOptions();
             CloseObjectifs();
             SendMessage("CloseMenu", SendMessageOptions.DontRequireReceiver);
@@ -221,7 +222,7 @@ public class GUIManager : MonoBehaviour {
 
     public void OpenObjectifs()
     {
-        OldTimeScale = Time.timeScale;
+        if (!OptionsMenu.activeSelf && !ObjectifsMenu.activeSelf) OldTimeScale = Time.timeScale;
         CloseOptions();
         CloseTips();
         SendMessage("CloseMenu" , SendMessageOptions.DontRequireReceiver);
@@ -240,7 +241,7 @@ public class GUIManager : MonoBehaviour {
 
     public void OpenConstructionMenu()
     {
-        OldTimeScale = Time.timeScale;
+        if (!OptionsMenu.activeSelf && !ObjectifsMenu.activeSelf) OldTimeScale = Time.timeScale;
         CloseTips();
         CloseOptions();
         CloseObjectifs();

@@ -46,7 +46,7 @@ public class TipsManager : MonoBehaviour
     {
         if (CurrentTipsIndex == 0)
         {
-            CurrentTipsIndex = ValueBase.TipsList.Length-1;
+            CurrentTipsIndex = ValueBase.TipsList.Length;
             return GetPreviousUnlockedTip();
         }
         for (int i = CurrentTipsIndex-1; i >= 0; i--)
@@ -62,7 +62,6 @@ public class TipsManager : MonoBehaviour
     public void ShowTips(int i)
     {
         CurrentTipsIndex = i;
-        ShowTips();
         GUIManagerScript.OpenTips();
     }
 
