@@ -1,6 +1,7 @@
 // Level 0, the home menu, built in code as the scene held it: the menu's pages and buttons, the mission choice,
 // the loading screens, the options and the music. Only what the scripts read; what only shows something is a blank placeholder.
 using UnityEngine;
+using static Example.Scene;
 
 namespace Example
 {
@@ -8,38 +9,10 @@ namespace Example
 	{
 		public static void Build()
 		{
-			// Music: AudioManager (tag Music) plays the menu music; SoundManager sets the volumes of the same sources.
-			GameObject audio = Obj("AudioManager", null);
-			audio.tag = "Music";
-			AudioSource music = Obj("MusicSource", audio).AddComponent<AudioSource>();
-			Placeholders.Fill(music).loop = true;
-			AudioSource gameplay = Obj("GameplaySource", audio).AddComponent<AudioSource>();
-			GameObject listener = Obj("AudioListener", null);
-			listener.tag = "AudioListener";
-			AudioManager am = audio.AddComponent<AudioManager>();
-			am.MySceneIndex = 0;
-			am.AudioSourceMusic = music;
-			am.AudioSourceGameplay = gameplay;
-			am.AudioListenerPrefab = EngineHost.Prefab(listener);
-
-			// The UI root: SoundManager takes the button sounds under it.
+			// Music; the UI root, whose SoundManager sets the volumes.
+			AudioManager am = Music(0);
 			GameObject ui = Obj("UI Root", null);
-			SoundManager sound = ui.AddComponent<SoundManager>();
-			sound.MusicAudioSource = music;
-			sound.GameplayAudioSource = gameplay;
-			am.SoundManagerScript = sound;
-
-			// FullScreenManager keeps itself across levels and a second one destroys itself in Awake: back from the board, the kept one.
-			GameObject fullScreen = GameObject.FindGameObjectWithTag("FullScreenManager");
-			if (!fullScreen)
-			{
-				fullScreen = Obj("FullScreenManager", null);
-				fullScreen.tag = "FullScreenManager";
-				fullScreen.AddComponent<FullScreenManager>();
-			}
-			FullScreenManager fsm = fullScreen.GetComponent<FullScreenManager>();
-			GameObject graphics = Obj("GraphicsManager", null);
-			GraphicsManager gm = graphics.AddComponent<GraphicsManager>();
+			SoundManager sound = Sound(ui, am);
 
 			// MenuManager and its pages.
 			GameObject menu = Obj("MenuManager", ui);
@@ -113,56 +86,10 @@ namespace Example
 			}
 			mission.ObjectifsMenuGUIScript = objectives;
 
-			// Options page: OptionsSaver on it (opening it runs Init), the sliders to SoundManager, Save and Avoid,
-			// the quality buttons to GraphicsManager, full screen on and off to FullScreenManager.
-			GameObject options = mm.OptionsMenu;
-			OptionsSaver saver = options.AddComponent<OptionsSaver>();
-			saver.InGame = false;
-			saver.SoundManagerScript = sound;
-			saver.GraphicsManagerScript = gm;
+			// Options page.
+			OptionsSaver saver = Options(mm.OptionsMenu, ui, sound, false);
 			saver.MenuManagerscript = mm;
-			saver.UISliderTotalVolume = Slider("TotalVolumeSlider", options, ui, "SetVolume");
-			saver.UISliderMusicVolume = Slider("MusicVolumeSlider", options, ui, "SetMusicVolume");
-			saver.UISliderEffectsVolume = Slider("EffectsVolumeSlider", options, ui, "SetEffectsVolume");
-			Button("SaveButton", options, options, "Save");
-			Button("AvoidButton", options, options, "Avoid");
-			gm.Contenant = Obj("Contenant", options);
-			gm.Low = Button("LowButton", gm.Contenant, graphics, "SetLowQuality");
-			gm.Medium = Button("MediumButton", gm.Contenant, graphics, "SetMediumQuality");
-			gm.High = Button("HighButton", gm.Contenant, graphics, "SetHighQuality");
-			foreach (GameObject b in new[] { gm.Low, gm.Medium, gm.High }) b.AddComponent<UIImageButton2>();
-			Button("FullScreenOnButton", options, fullScreen, "FullScreen");
-			Button("FullScreenOffButton", options, fullScreen, "NoFullScreen");
-			fsm.ToggleButton = Obj("FullScreenToggle", options, Screen.fullScreen);   // shown while in full screen
 			sound.UIButtonSoundList = ui.GetComponentsInChildren<UIButtonSound>(true);   // every page's button sounds, as the inspector lists them
-		}
-
-		static GameObject Obj(string name, GameObject parent, bool active = true)
-		{
-			GameObject go = new GameObject(name);
-			if (parent) go.transform.parent = parent.transform;
-			if (!active) go.SetActive(false);
-			return go;
-		}
-
-		// A clickable button: a collider, its click handler (functionName sent to target) and its sound.
-		static GameObject Button(string name, GameObject parent, GameObject target, string functionName)
-		{
-			GameObject go = Obj(name, parent);
-			go.AddComponent<BoxCollider>();
-			UIButtonMessage message = go.AddComponent<UIButtonMessage>();
-			message.target = target;
-			message.functionName = functionName;
-			go.AddComponent<UIButtonSound>();
-			return go;
-		}
-
-		static UISlider Slider(string name, GameObject parent, GameObject receiver, string functionName)
-		{
-			UISlider slider = Obj(name, parent).AddComponent<UISlider>();
-			slider.eventReceiver = receiver;
-			slider.functionName = functionName;
-			return slider;
 		}
 	}
 }

@@ -19,6 +19,7 @@
 //    FullScreenOffButton, FullScreenToggle, TotalVolumeSlider, MusicVolumeSlider, EffectsVolumeSlider.
 //  Also: Plateau (the board root), ScrollBar, ObjectifsMenu, EndMenu, WinPannel, FailPannel, ScorePanel, ConfirmationMenu, InformationMenu.
 using UnityEngine;
+using static Example.Scene;
 
 namespace Example
 {
@@ -60,18 +61,7 @@ namespace Example
 			tm.ZHPCameraScript = camera.AddComponent<ZHPCamera>();
 
 			// Music and sounds.
-			GameObject audio = Obj("AudioManager", null);
-			audio.tag = "Music";
-			AudioSource music = Obj("MusicSource", audio).AddComponent<AudioSource>();
-			Placeholders.Fill(music).loop = true;
-			AudioSource gameplay = Obj("GameplaySource", audio).AddComponent<AudioSource>();
-			GameObject listener = Obj("AudioListener", null);
-			listener.tag = "AudioListener";
-			AudioManager am = audio.AddComponent<AudioManager>();
-			am.MySceneIndex = 1;
-			am.AudioSourceMusic = music;
-			am.AudioSourceGameplay = gameplay;
-			am.AudioListenerPrefab = EngineHost.Prefab(listener);
+			AudioManager am = Music(1);
 			am.ConstructionImpossible = new AudioClip();
 			tm.AudioManagerScript = am;
 
@@ -79,10 +69,7 @@ namespace Example
 			GameObject ui = Obj("UI Root", null);
 			Camera uiCamera = ui.AddComponent<Camera>();
 			ui.AddComponent<UICamera>();
-			SoundManager sound = ui.AddComponent<SoundManager>();
-			sound.MusicAudioSource = music;
-			sound.GameplayAudioSource = gameplay;
-			am.SoundManagerScript = sound;
+			SoundManager sound = Sound(ui, am);
 
 			// GUIManager, with GestionCenterGUI on its object (below): its SendMessage("CloseMenu") closes the town menu, and the town's
 			// OpenMenu and the general upgrades' SelectUpgrade reach it alone. ConstructionMenuGUI, which has methods of those names and
@@ -125,36 +112,11 @@ namespace Example
 			gui.InondationIcone = Obj("InondationIcone", gui.CityAlertPanel.gameObject, false);
 			gui.SecheresseIcone = Obj("SecheresseIcone", gui.CityAlertPanel.gameObject, false);
 
-			// Options page: OptionsSaver on it (opening it runs Init); GraphicsManager on its own object, awake from the start, as in level 0.
+			// Options page.
 			GameObject options = gui.OptionsMenu = Obj("OptionsMenu", ui, false);
-			OptionsSaver saver = options.AddComponent<OptionsSaver>();
-			saver.InGame = true;
-			saver.SoundManagerScript = sound;
+			OptionsSaver saver = Options(options, ui, sound, true);
 			saver.GUIManagerScript = gui;
 			gui.OptionsSaverScript = saver;
-			saver.UISliderTotalVolume = Slider("TotalVolumeSlider", options, ui, "SetVolume");
-			saver.UISliderMusicVolume = Slider("MusicVolumeSlider", options, ui, "SetMusicVolume");
-			saver.UISliderEffectsVolume = Slider("EffectsVolumeSlider", options, ui, "SetEffectsVolume");
-			Button("SaveButton", options, options, "Save");
-			Button("AvoidButton", options, options, "Avoid");
-			GameObject graphics = Obj("GraphicsManager", ui);
-			GraphicsManager gm = saver.GraphicsManagerScript = graphics.AddComponent<GraphicsManager>();
-			gm.Contenant = Obj("Contenant", options);
-			gm.Low = ImageButton("LowButton", gm.Contenant, graphics, "SetLowQuality").gameObject;
-			gm.Medium = ImageButton("MediumButton", gm.Contenant, graphics, "SetMediumQuality").gameObject;
-			gm.High = ImageButton("HighButton", gm.Contenant, graphics, "SetHighQuality").gameObject;
-			// FullScreenManager keeps itself across levels (DontDestroyOnLoad) and a second one destroys itself in Awake:
-			// the board uses the one kept from the menu, or makes it when the run starts here, and gives it the board's toggle.
-			GameObject fullScreen = GameObject.FindGameObjectWithTag("FullScreenManager");
-			if (!fullScreen)
-			{
-				fullScreen = Obj("FullScreenManager", null);
-				fullScreen.tag = "FullScreenManager";
-				fullScreen.AddComponent<FullScreenManager>();
-			}
-			Button("FullScreenOnButton", options, fullScreen, "FullScreen");
-			Button("FullScreenOffButton", options, fullScreen, "NoFullScreen");
-			fullScreen.GetComponent<FullScreenManager>().ToggleButton = Obj("FullScreenToggle", options, Screen.fullScreen);
 
 			// Tips: TipsManager on an object always active (its colouring coroutine starts before the window opens).
 			GameObject tips = gui.TipsMenu = Obj("TipsMenu", ui, false);
@@ -502,14 +464,6 @@ namespace Example
 			return Placeholders.Fill(ro);
 		}
 
-		static GameObject Obj(string name, GameObject parent, bool active = true)
-		{
-			GameObject go = new GameObject(name);
-			if (parent) go.transform.parent = parent.transform;
-			if (!active) go.SetActive(false);
-			return go;
-		}
-
 		static Transform Point(string name, GameObject parent, Vector3 position)
 		{
 			Transform t = Obj(name, parent).transform;
@@ -520,43 +474,6 @@ namespace Example
 		static UILabel Label(string name, GameObject parent)
 		{
 			return Obj(name, parent).AddComponent<UILabel>();
-		}
-
-		static T Message<T>(GameObject go, GameObject target, string functionName, UIButtonMessage.Trigger trigger) where T : UIButtonMessage
-		{
-			T message = go.AddComponent<T>();
-			message.target = target;
-			message.functionName = functionName;
-			message.trigger = trigger;
-			return message;
-		}
-
-		// A clickable button: a collider, its click handler (functionName sent to target) and its sound.
-		static GameObject Button(string name, GameObject parent, GameObject target, string functionName)
-		{
-			GameObject go = Obj(name, parent);
-			go.AddComponent<BoxCollider>();
-			Message<UIButtonMessage>(go, target, functionName, UIButtonMessage.Trigger.OnClick);
-			go.AddComponent<UIButtonSound>();
-			return go;
-		}
-
-		// A button that can be lit or greyed (UIImageButton2), its sprite on itself.
-		static UIImageButton2 ImageButton(string name, GameObject parent, GameObject target, string functionName)
-		{
-			GameObject go = Button(name, parent, target, functionName);
-			UISprite sprite = go.AddComponent<UISprite>();
-			UIImageButton2 button = go.AddComponent<UIImageButton2>();
-			button.target = sprite;
-			return button;
-		}
-
-		static UISlider Slider(string name, GameObject parent, GameObject receiver, string functionName)
-		{
-			UISlider slider = Obj(name, parent).AddComponent<UISlider>();
-			slider.eventReceiver = receiver;
-			slider.functionName = functionName;
-			return slider;
 		}
 	}
 }

@@ -13,7 +13,7 @@ public class MenuTests
 	static void FreshScreen()
 	{
 		Screen.width = 1280; Screen.height = 720; Screen.fullScreen = false;
-		QualitySettings.SetQualityLevel(3); AudioListener.volume = 1f;
+		QualitySettings.SetQualityLevel(3, true); AudioListener.volume = 1f;
 	}
 
 	[Fact]

@@ -31,10 +31,8 @@ namespace UnityEngine
 			get { return parentField == null ? localPosition : parentField.position + localPosition; }
 			set { localPosition = parentField == null ? value : value - parentField.position; }
 		}
-		public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
 		public Transform root { get { return parentField == null ? this : parentField.root; } }
 		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 		public Transform Find(string name)
 		{
 			foreach (Transform t in children) if (t.name == name) return t;
@@ -71,10 +69,7 @@ namespace UnityEngine
 	public class Texture : Object { }
 	public class Texture2D : Texture { }
 
-	public class AudioClip : Object
-	{
-		public float length;
-	}
+	public class AudioClip : Object { }
 
 	public class AudioSource : Behaviour
 	{
@@ -88,8 +83,8 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		/// <summary>Pixels a world unit: the plain linear mapping between world and screen.</summary>
-		public float pixelsPerUnit = 100f;
+		// Pixels a world unit: the plain linear mapping between world and screen.
+		const float pixelsPerUnit = 100f;
 		public static Camera mainCamera
 		{
 			get
@@ -98,7 +93,6 @@ namespace UnityEngine
 				return go == null ? null : go.GetComponent<Camera>();
 			}
 		}
-		public static Camera main { get { return mainCamera; } }
 		public Vector3 WorldToScreenPoint(Vector3 p)
 		{
 			Vector3 d = (p - transform.position) * pixelsPerUnit;
@@ -114,7 +108,6 @@ namespace UnityEngine
 	public class Mesh : Object
 	{
 		public Vector3[] vertices = new Vector3[0];
-		public void RecalculateBounds() { }
 	}
 
 	public class MeshFilter : Component

@@ -41,7 +41,6 @@ namespace UnityEngine
 		public static void Frame(float seconds)
 		{
 			Time.frameCount++;
-			Time.unscaledDeltaTime = seconds;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
 			buttonsThisFrame.Clear();
@@ -211,6 +210,7 @@ namespace UnityEngine
 			try { copy = CopyObjects(source, map); }
 			finally { loadingDepth--; }
 			copy.name = source.name + "(Clone)";
+			copy.transform.position = source.transform.position;
 			foreach (KeyValuePair<Object, Object> pair in map)
 				if (pair.Key is Component) CopyFields((Component)pair.Key, (Component)pair.Value, map);
 			if (loadingDepth == 0)
@@ -228,7 +228,6 @@ namespace UnityEngine
 			GameObject copy = new GameObject(source.name);
 			map[source] = copy;
 			copy.tag = source.tag;
-			copy.layer = source.layer;
 			copy.activeSelfField = source.activeSelfField;
 			map[source.transform] = copy.transform;
 			foreach (Component c in source.components)

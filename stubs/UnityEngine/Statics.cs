@@ -7,7 +7,7 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float time, deltaTime, unscaledDeltaTime;
+		public static float time, deltaTime;
 		public static float timeScale = 1f;
 		public static int frameCount;
 	}
@@ -42,7 +42,6 @@ namespace UnityEngine
 		public static float GetFloat(string key, float defaultValue) { object v; return prefs.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
 		public static void SetFloat(string key, float value) { prefs[key] = value; }
 		public static void DeleteAll() { prefs.Clear(); }
-		public static void Save() { }
 	}
 
 	public static class Screen
@@ -51,11 +50,11 @@ namespace UnityEngine
 		public static bool fullScreen;
 		public static Resolution[] resolutions =
 		{
-			new Resolution { width = 1280, height = 720, refreshRate = 60 },
-			new Resolution { width = 1600, height = 900, refreshRate = 60 },
-			new Resolution { width = 1920, height = 1080, refreshRate = 60 },
+			new Resolution { width = 1280, height = 720 },
+			new Resolution { width = 1600, height = 900 },
+			new Resolution { width = 1920, height = 1080 },
 		};
-		public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
+		public static Resolution currentResolution { get { return new Resolution { width = width, height = height }; } }
 		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
 	}
 
@@ -64,7 +63,6 @@ namespace UnityEngine
 		static int level = 3;
 		public static string[] names { get { return new[] { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" }; } }
 		public static int GetQualityLevel() { return level; }
-		public static void SetQualityLevel(int index) { SetQualityLevel(index, true); }
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = Mathf.Clamp(index, 0, names.Length - 1); }
 	}
 
@@ -88,7 +86,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
 	}
 
