@@ -57,6 +57,8 @@ public class ObjectifManager : MonoBehaviour
 			Astuce.gameObject.SetActive(true);
 			Astuce.text=s2;
 		}
+		else if(Astuce!=null)
+			Astuce.gameObject.SetActive(false);
 		
 	}
 	

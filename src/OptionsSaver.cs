@@ -24,6 +24,8 @@ public class OptionsSaver : MonoBehaviour
 		
 		if(!PlayerPrefs.HasKey("EffectsVolume"))
 			PlayerPrefs.SetFloat("EffectsVolume",1);
+		if(!PlayerPrefs.HasKey("QualitySettings"))
+			PlayerPrefs.SetInt("QualitySettings",QualitySettings.GetQualityLevel());
 	}
 
 	void OnEnable ()

@@ -243,6 +243,16 @@ public class InterfaceTests
 		Assert.Equal(0f, Time.timeScale);
 		Host.Click("InformationCloseButton");
 		Assert.Equal(10f, Time.timeScale);
+		Host.Click("MiniatureInfo2");
+		Host.Click("OptionsButton");   // information, then options
+		Host.Click("AvoidButton");
+		Host.Click("InformationCloseButton");
+		Assert.Equal(10f, Time.timeScale);
+		Host.Click("OptionsButton");   // options, then information
+		Host.Click("MiniatureInfo2");
+		Host.Click("AvoidButton");
+		Host.Click("InformationCloseButton");
+		Assert.Equal(10f, Time.timeScale);
 	}
 
 	[Fact]

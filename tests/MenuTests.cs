@@ -53,24 +53,30 @@ public class MenuTests
 	{
 		PlayerPrefs.DeleteAll();
 		MissionManager.FinishedMission(1);
+		MissionManager.FinishedMission(2);
 		Host.Boot();
 		Host.Run(0.5f);
 		Assert.True(Host.Click("ScenarioSelectionButton"));
 		MissionManager mm = Host.Find<MissionManager>();
 		for (int m = 1; m <= 5; m++)
 		{
-			bool open = m <= 2;
+			bool open = m <= 3;
 			Assert.Equal("mission" + m + (open ? "_on" : "_off"), Sprite(m));
 			Assert.Equal(open ? mm.ActiveColor : mm.InactiveColor, mm.MissionTitleList[m - 1].color);
 			Assert.Equal(open, Host.Clickable(Host.Find("Mission" + m)));
-			Assert.Equal(m == 1, mm.CheckOkList[m - 1].activeSelf);
+			Assert.Equal(m <= 2, mm.CheckOkList[m - 1].activeSelf);
 		}
 
-		// Mission 2's presentation lists its objectives; the mission buttons wait while it is open.
+		// Mission 3's hints, then mission 2's presentation on the same panels: it lists its objectives and their own hints only;
+		// the mission buttons wait while it is open.
+		Assert.True(Host.Click("Mission3"));
+		ObjectifsMenuGUI objectives = Host.Find<ObjectifsMenuGUI>();
+		Assert.True(objectives.ObjectifManagerList[2].Astuce.gameObject.activeSelf);
+		Assert.True(Host.Click("ClosePresentationButton"));
 		Assert.True(Host.Click("Mission2"));
+		Assert.False(objectives.ObjectifManagerList[2].Astuce.gameObject.activeSelf);
 		Assert.True(Shown("PresentationMissionPannel"));
 		Assert.False(Host.Clickable(Host.Find("Mission1")));
-		ObjectifsMenuGUI objectives = Host.Find<ObjectifsMenuGUI>();
 		int listed = System.Array.FindAll(objectives.ObjectifManagerList, o => o.gameObject.activeSelf).Length;
 		Assert.Equal(objectives.ObjectifList.Length, listed);
 		Assert.True(listed > 0);
@@ -124,6 +130,7 @@ public class MenuTests
 		Host.Run(2.5f);   // past the music's fade in
 		Assert.True(Host.Click("OptionsButton"));
 		Host.Run(0.1f);
+		Assert.Equal(3, QualitySettings.GetQualityLevel());   // nothing stored: the level the game runs at
 		SoundManager sound = Host.Find<SoundManager>();
 		Slide("TotalVolumeSlider", 0.5f);
 		Slide("MusicVolumeSlider", 0.4f);

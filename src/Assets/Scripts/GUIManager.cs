@@ -106,11 +106,19 @@ public class GUIManager : MonoBehaviour {
 
     public void ShowInformations(string s, string title)
     {
-        OldTimeScale = Time.timeScale;
+        if (!IsPausingMenuOpen())
+        {
+            OldTimeScale = Time.timeScale;
+        }
         InformationTitleLabel.text = title;
         InformationLabel.text = s;
         InformationMenu.SetActive(true);
         Time.timeScale = 0;
+    }
+
+    bool IsPausingMenuOpen()
+    {
+        return OptionsMenu.activeSelf || ObjectifsMenu.activeSelf || InformationMenu.activeSelf;
     }
 
     public void HideInformations()
@@ -162,7 +170,10 @@ public class GUIManager : MonoBehaviour {
 
     public void OpenOptions()
     {
-        if (!OptionsMenu.activeSelf && !ObjectifsMenu.activeSelf) OldTimeScale = Time.timeScale;
+        if (!IsPausingMenuOpen())
+        {
+            OldTimeScale = Time.timeScale;
+        }
         CloseTips();
         CloseObjectifs();
         SendMessage("CloseMenu", SendMessageOptions.DontRequireReceiver);
@@ -186,7 +197,10 @@ public class GUIManager : MonoBehaviour {
     {
         if(!isOpenTips)
         {
-            if (!OptionsMenu.activeSelf && !ObjectifsMenu.activeSelf) OldTimeScale = Time.timeScale;
+            if (!IsPausingMenuOpen())
+            {
+                OldTimeScale = Time.timeScale;
+            }
             CloseOptions();
             CloseObjectifs();
             SendMessage("CloseMenu", SendMessageOptions.DontRequireReceiver);
@@ -222,7 +236,10 @@ public class GUIManager : MonoBehaviour {
 
     public void OpenObjectifs()
     {
-        if (!OptionsMenu.activeSelf && !ObjectifsMenu.activeSelf) OldTimeScale = Time.timeScale;
+        if (!IsPausingMenuOpen())
+        {
+            OldTimeScale = Time.timeScale;
+        }
         CloseOptions();
         CloseTips();
         SendMessage("CloseMenu" , SendMessageOptions.DontRequireReceiver);
@@ -241,7 +258,10 @@ public class GUIManager : MonoBehaviour {
 
     public void OpenConstructionMenu()
     {
-        if (!OptionsMenu.activeSelf && !ObjectifsMenu.activeSelf) OldTimeScale = Time.timeScale;
+        if (!IsPausingMenuOpen())
+        {
+            OldTimeScale = Time.timeScale;
+        }
         CloseTips();
         CloseOptions();
         CloseObjectifs();
