@@ -28,6 +28,9 @@ namespace Example
 		static readonly string[] CaseNames = { "Forest", "River", "Agriculture", "Industry", "Services", "Airport", "NuclearPlant", "Ponds", "FloodPlain", "FirstRiver" };
 		static readonly int[] BuildableRanks = { 0, 2, 3, 4, 5, 6, 7, 8 };
 
+		/// <summary>The scene's setting TotalManager.SpectateurMode: the infinite mode's spectator variant.</summary>
+		public static bool Spectator;
+
 		public static void Build()
 		{
 			// The board root (tag Plateau), made first: TotalManager wakes before ObjectifsMenuGUI. Its colliders are the slots only,
@@ -35,6 +38,7 @@ namespace Example
 			GameObject board = Obj("Plateau", null);
 			board.tag = "Plateau";
 			TotalManager tm = board.AddComponent<TotalManager>();
+			tm.SpectateurMode = Spectator;
 			LearningManager learning = board.AddComponent<LearningManager>();
 			learning.TotalManagerScript = tm;
 			learning.Explication = new bool[22];   // cases 0-8, upgrades 9 + index, general upgrades 18 + index

@@ -1,5 +1,6 @@
 // The start: from level 0, clicks its way into a mission (1 to 5) or the infinite mode (9) as a player
-// does, runs the board for that many seconds of game time, and prints what the screen shows.
+// does, runs the board for that many seconds of game time, and prints what the screen shows. With "spectator" after the
+// infinite mode, the board is the scene's spectator variant.
 using System;
 using UnityEngine;
 
@@ -10,12 +11,13 @@ namespace Example
 		public static int Main(string[] args)
 		{
 			int mission, seconds;
-			if (args.Length != 2 || !int.TryParse(args[0], out mission) || !int.TryParse(args[1], out seconds)
-				|| !(mission >= 1 && mission <= 5 || mission == 9) || seconds < 0)
+			if (args.Length < 2 || args.Length > 3 || !int.TryParse(args[0], out mission) || !int.TryParse(args[1], out seconds)
+				|| !(mission >= 1 && mission <= 5 || mission == 9) || seconds < 0 || args.Length == 3 && (mission != 9 || args[2] != "spectator"))
 			{
-				Console.Error.WriteLine("usage: dotnet run --project example -- MISSION(1-5, 9 infinite) SECONDS");
+				Console.Error.WriteLine("usage: dotnet run --project example -- MISSION(1-5, 9 infinite) SECONDS [spectator, with 9]");
 				return 2;
 			}
+			Level1.Spectator = args.Length == 3;
 			// The saved progress of a player who has finished the missions before this one.
 			for (int m = 1; m < mission && mission <= 5; m++) MissionManager.FinishedMission(m);
 			Host.Boot();

@@ -5,12 +5,6 @@ using Xunit;
 
 public class ObjectivesTests
 {
-	// The spectator variant of the board: set on TotalManager before it wakes, as the scene's field would be.
-	class Spectator : MonoBehaviour
-	{
-		void Awake() { GameObject.FindGameObjectWithTag("Plateau").GetComponent<TotalManager>().SpectateurMode = true; }
-	}
-
 	static bool Shown(string name) { return Host.Find(name).activeInHierarchy; }
 	static TotalManager Board() { return Host.Find<TotalManager>(); }
 
@@ -161,8 +155,9 @@ public class ObjectivesTests
 		Assert.Equal(tm.LearningManagerScript.GameScore, tm.LearningManagerScript.FinalScore);
 		Assert.True(Board().ObjectifsMenuGUIScript.ObjectifManagerList[1].checkNo.activeSelf);
 
-		EngineHost.Levels[1] = () => { new GameObject("Spectator").AddComponent<Spectator>(); Level1.Build(); };
+		Level1.Spectator = true;
 		EngineHost.Start(1);
+		Level1.Spectator = false;
 		Host.Run(0.6f);
 		tm = Board();
 		Assert.Equal(5, tm.OnlyEndGrowPopulation);

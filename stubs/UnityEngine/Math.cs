@@ -116,9 +116,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random rng = new System.Random(0);
-		static int mSeed;
-		public static int seed { get { return mSeed; } set { mSeed = value; rng = new System.Random(value); } }
+		static readonly System.Random rng = new System.Random(Environment.TickCount);
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)(rng.Next() / (double)(int.MaxValue - 1)) * (max - min); }
 	}
