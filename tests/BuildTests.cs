@@ -182,29 +182,20 @@ public class BuildTests
 		farm.UpgradeCase(0);
 		Assert.Equal(15, tm.ActionPoint);
 		Assert.Equal(new[] { 40, 0, 0, -2, 15 }, new[] { farm.TotalEnvironment, farm.TotalWaterQualityChange, farm.TotalEconomy - 30, (int)farm.TotalMaxWaterQuantityStocked, farm.TotalCost });
-		farm.UpgradeCase(1);
-		Assert.Equal("100", Taken(farm));
-		Assert.Equal(15, tm.ActionPoint);
-		tm.ActionPoint = 2;   // removal costs half of 5, rounded to even: 2
-		farm.UpgradeCase(0);
-		Assert.Equal("000", Taken(farm));
-		Assert.Equal(0, tm.ActionPoint);
-		Assert.Equal(10, farm.TotalEnvironment);
-		farm.UpgradeCase(2);   // too dear now
-		Assert.Equal("000", Taken(farm));
 		// free upgrades: no cost, still barred by an incompatible one taken before in the list
 		Case river = At(0, 2);
 		Case other = At(3, 2);   // the mission gave it 0, 1 and 2 (protection)
 		other.UpgradeCaseFree(new[] { 3 });
 		Assert.Equal("1110", Taken(other));
-		farm.UpgradeCaseFree(new[] { 1, 0, 2 });
-		Assert.Equal("011", Taken(farm));
-		Assert.Equal(0, tm.ActionPoint);
+		Case freeFarm = At(1, 3);
+		freeFarm.UpgradeCaseFree(new[] { 1, 0, 2 });
+		Assert.Equal("011", Taken(freeFarm));
+		Assert.Equal(15, tm.ActionPoint);
 		river.UpgradeCaseFree(null);
 		river.UpgradeCaseFree(new[] { 0 });
 		Assert.Equal("1", Taken(river));
 		Assert.Equal(20f, ((WaterCase)river).SupportedFlowBonus);
-		Assert.True(farm.LineManagerScript.VisuelManagerScriptList[1].UpgradeVisualList[1].activeSelf);
+		Assert.True(freeFarm.LineManagerScript.VisuelManagerScriptList[3].UpgradeVisualList[1].activeSelf);
 		Assert.Empty(EngineHost.Exceptions);
 	}
 

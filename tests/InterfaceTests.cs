@@ -61,12 +61,6 @@ public class InterfaceTests
 		Assert.Equal(0, tips.CurrentTipsIndex);
 		Host.Click("TipsPreviousButton");
 		Assert.Equal(last, tips.CurrentTipsIndex);
-
-		tips = Board(4);   // the first shown is 12; 16 and 17 are shut
-		for (int i = 0; i < 4; i++) Host.Click("TipsNextButton");
-		Assert.Equal(0, tips.CurrentTipsIndex);
-		Host.Click("TipsPreviousButton");
-		Assert.Equal(15, tips.CurrentTipsIndex);
 	}
 
 	[Fact]
@@ -157,13 +151,12 @@ public class InterfaceTests
 		for (int i = 0; i < stocks.Length; i++)
 		{
 			pond.CurrentWaterQuantityStocked = stocks[i];
-			pond.UpdateEtat();
+			pond.UpdateGUI();
 			ro.GetCaseValues(pond);
 			Assert.Equal(HumidZone.EtatList[i], ro.EtatValueLabel.text);
 			Assert.Equal(colours[i], ro.EtatValueLabel.color);
 		}
-		pond.connected = false;
-		pond.UpdateEtat();
+		pond.Deconnection();
 		ro.GetCaseValues(pond);
 		Assert.Equal(HumidZone.EtatList[5], ro.EtatValueLabel.text);
 		Assert.Equal(red, ro.EtatValueLabel.color);

@@ -54,7 +54,7 @@ public class ObjectivesTests
 		Assert.Equal("mission2_on", Host.Find("Mission2").GetComponentInChildren<UISprite>().spriteName);
 		Assert.Equal("mission3_off", Host.Find("Mission3").GetComponentInChildren<UISprite>().spriteName);
 		Assert.True(Host.Click("Mission2"));
-		Assert.True(Host.Find("Mission1").transform.Find("CheckOk").gameObject.activeSelf);
+		Assert.True(Host.Find<MissionManager>().CheckOkList[0].activeSelf);
 		Assert.Empty(EngineHost.Exceptions);
 	}
 

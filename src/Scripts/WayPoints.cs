@@ -6,9 +6,6 @@ public class WayPoints : MonoBehaviour {
 	public WayPoints[] AccessibleWayPoints;
 
 	public WayPoints GetRandomAccessibleWayPoint(){
-		if (AccessibleWayPoints.Length == 0) {
-			return this;
-		}
 		return AccessibleWayPoints[Random.Range(0, AccessibleWayPoints.Length)];
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in: a small replacement of NGUI's UIImageButton (Tasharen's UI kit), written for this project's scripts; not NGUI's code.
-// A button that switches its target sprite between normal, hover, pressed and disabled sprite names; enabled means its collider is enabled.
+// A button that switches its target sprite between normal, hover and pressed sprite names; enabled means its collider is enabled.
 using UnityEngine;
 
 public class UIImageButton : MonoBehaviour
@@ -8,7 +8,6 @@ public class UIImageButton : MonoBehaviour
 	public string normalSprite = "";
 	public string hoverSprite = "";
 	public string pressedSprite = "";
-	public string disabledSprite = "";
 
 	public bool isEnabled
 	{
@@ -57,11 +56,9 @@ public class UIImageButton : MonoBehaviour
 			target.spriteName = isPressed ? pressedSprite : (UICamera.IsHighlighted(gameObject) ? hoverSprite : normalSprite);
 	}
 
-	// Shows the sprite for the current state (the normal one when disabled without a disabled sprite).
+	// Shows the sprite for the current state (the normal one when disabled).
 	protected void UpdateImage()
 	{
-		if (!HasTarget()) return;
-		if (isEnabled) target.spriteName = UICamera.IsHighlighted(gameObject) ? hoverSprite : normalSprite;
-		else target.spriteName = string.IsNullOrEmpty(disabledSprite) ? normalSprite : disabledSprite;
+		if (HasTarget()) target.spriteName = isEnabled && UICamera.IsHighlighted(gameObject) ? hoverSprite : normalSprite;
 	}
 }

@@ -1,11 +1,10 @@
 // Stand-in for the Unity engine (the host program, which can't run here): the built-in components the
 // scripts use, keeping their state; no rendering, physics or sound output behind them.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform parentField;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -33,12 +32,6 @@ namespace UnityEngine
 		}
 		public Transform root { get { return parentField == null ? this : parentField.root; } }
 		public int childCount { get { return children.Count; } }
-		public Transform Find(string name)
-		{
-			foreach (Transform t in children) if (t.name == name) return t;
-			return null;
-		}
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 	}
 
 	public class Collider : Component
@@ -115,18 +108,14 @@ namespace UnityEngine
 		public Mesh sharedMesh = new Mesh();
 		[System.NonSerialized] Mesh instance;
 		// As the engine does, each filter's mesh is its own copy of the shared one, made on first use.
-		public Mesh mesh
-		{
-			get { return instance ?? (instance = new Mesh { vertices = (Vector3[])sharedMesh.vertices.Clone() }); }
-			set { sharedMesh = value; instance = value; }
-		}
+		public Mesh mesh { get { return instance ?? (instance = new Mesh { vertices = (Vector3[])sharedMesh.vertices.Clone() }); } }
 	}
 
 	public class LineRenderer : Renderer
 	{
 		public bool useWorldSpace = true;
 		public Vector3[] positions = new Vector3[2];
-		public void SetVertexCount(int count) { System.Array.Resize(ref positions, count); }
+		void SetVertexCount(int count) { System.Array.Resize(ref positions, count); }
 		public void SetPosition(int index, Vector3 position)
 		{
 			if (index >= positions.Length) SetVertexCount(index + 1);

@@ -49,9 +49,9 @@ namespace UnityEngine
 
 			List<MonoBehaviour> live = LiveBehaviours();
 			foreach (MonoBehaviour b in live)
-				if (!b.started && Running(b)) { b.started = true; Call(b, "Start", null, false); }
+				if (!b.started && Running(b)) { b.started = true; Call(b, "Start", null); }
 			foreach (MonoBehaviour b in live)
-				if (b.started && Running(b)) Call(b, "Update", null, false);
+				if (b.started && Running(b)) Call(b, "Update", null);
 			foreach (MonoBehaviour b in LiveBehaviours())
 				foreach (Coroutine c in b.coroutines.ToArray())
 					if (c.Ready()) Guard(c.Step);
@@ -139,8 +139,8 @@ namespace UnityEngine
 			foreach (Component c in go.components.ToArray())
 			{
 				if (c.destroyed) continue;
-				if (!c.awoken) { c.awoken = true; Call(c, "Awake", null, false); }
-				if (c is Behaviour && ((Behaviour)c).enabled && !c.destroyed) Call(c, "OnEnable", null, false);
+				if (!c.awoken) { c.awoken = true; Call(c, "Awake", null); }
+				if (c is Behaviour && ((Behaviour)c).enabled && !c.destroyed) Call(c, "OnEnable", null);
 			}
 			if (subtree)
 				foreach (Transform child in go.transform.children.ToArray()) Wake(child.gameObject, true);
@@ -152,10 +152,7 @@ namespace UnityEngine
 		{
 			if (!go.activeInHierarchy) return;
 			foreach (Component c in go.components.ToArray())
-			{
-				if (c is Behaviour && c.awoken && ((Behaviour)c).enabled) Call(c, "OnDisable", null, false);
 				if (c is MonoBehaviour) ((MonoBehaviour)c).StopAllCoroutines();
-			}
 			foreach (Transform child in go.transform.children.ToArray()) Deactivating(child.gameObject);
 		}
 
@@ -194,8 +191,6 @@ namespace UnityEngine
 
 		static void EndComponent(Component c)
 		{
-			if (c is Behaviour && c.awoken && ((Behaviour)c).enabled && c.go.activeInHierarchy) Call(c, "OnDisable", null, false);
-			if (c.awoken) Call(c, "OnDestroy", null, false);
 			if (c is MonoBehaviour) ((MonoBehaviour)c).StopAllCoroutines();
 			c.destroyed = true;
 		}
@@ -273,12 +268,6 @@ namespace UnityEngine
 				for (int i = 0; i < copy.Length; i++) copy.SetValue(Remap(array.GetValue(i), map), i);
 				return copy;
 			}
-			if (value != null && value.GetType().IsGenericType && value.GetType().GetGenericTypeDefinition() == typeof(List<>))
-			{
-				IList list = (IList)Activator.CreateInstance(value.GetType());
-				foreach (object item in (IList)value) list.Add(Remap(item, map));
-				return list;
-			}
 			return value;
 		}
 
@@ -301,15 +290,14 @@ namespace UnityEngine
 		}
 
 		// Messages: the method of that name on the component, whatever its access, with or without its value.
-		internal static bool Call(Component c, string name, object value, bool isMessage)
+		internal static void Call(Component c, string name, object value)
 		{
 			MethodInfo m = FindMethod(c.GetType(), name, value);
-			if (m == null) return false;
+			if (m == null) return;
 			ParameterInfo[] ps = m.GetParameters();
 			object result = null;
 			bool ok = Guard(() => result = m.Invoke(c, ps.Length == 0 ? null : new object[] { Convert(value, ps[0].ParameterType) }));
 			if (ok && result is IEnumerator && c is MonoBehaviour && !c.destroyed) ((MonoBehaviour)c).StartCoroutine((IEnumerator)result);
-			return true;
 		}
 
 		internal static MethodInfo FindMethod(Type type, string name, object value)

@@ -7,7 +7,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum SendMessageOptions { DontRequireReceiver }
 
 	public class Object
 	{
@@ -53,7 +53,6 @@ namespace UnityEngine
 		internal bool activeSelfField = true, live, keep, prefab;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -81,7 +80,6 @@ namespace UnityEngine
 
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
@@ -121,17 +119,12 @@ namespace UnityEngine
 			foreach (Transform child in go.transform.children) Collect(child.gameObject, type, includeInactive, found);
 		}
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
-			bool received = false;
 			if (activeInHierarchy)
 				foreach (Component c in components.ToArray())
-					if (!c.destroyed && EngineHost.Call(c, methodName, value, true)) received = true;
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+					if (!c.destroyed) EngineHost.Call(c, methodName, value);
 		}
 
 		public static GameObject Find(string name)
@@ -161,16 +154,11 @@ namespace UnityEngine
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public Collider collider { get { return go.collider; } }
-		public Renderer renderer { get { return go.renderer; } }
-		public AudioSource audio { get { return go.audio; } }
 		public T GetComponent<T>() where T : class { return go.GetComponent<T>(); }
 		public T GetComponentInChildren<T>() where T : class { return go.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() where T : class { return go.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class { return go.GetComponentsInChildren<T>(includeInactive); }
-		public void SendMessage(string methodName) { go.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
 	}
@@ -185,8 +173,8 @@ namespace UnityEngine
 			{
 				if (value == mEnabled) return;
 				mEnabled = value;
-				if (go != null && awoken && go.activeInHierarchy && !destroyed)
-					EngineHost.Call(this, value ? "OnEnable" : "OnDisable", null, false);
+				if (value && go != null && awoken && go.activeInHierarchy && !destroyed)
+					EngineHost.Call(this, "OnEnable", null);
 			}
 		}
 		internal void SetEnabledSilently(bool value) { mEnabled = value; }

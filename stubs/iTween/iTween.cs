@@ -95,7 +95,7 @@ public class iTween : MonoBehaviour
 		if (e is EaseType) tw.ease = (EaseType)e;
 		else if (e is string && Enum.TryParse((string)e, true, out EaseType parsed)) tw.ease = parsed;
 		if (kind == Kind.Color) tw.rend = target.renderer;
-		if (kind == Kind.Audio) tw.source = (args["audiosource"] as AudioSource) ?? target.GetComponent<AudioSource>();
+		if (kind == Kind.Audio) tw.source = target.GetComponent<AudioSource>();
 		running.Add(tw);
 		return tw;
 	}
@@ -125,16 +125,13 @@ public class iTween : MonoBehaviour
 		if (speed > 0f && (kind == Kind.Move || kind == Kind.Scale)) duration = Vector3.Distance(fromV, toV) / speed;
 	}
 
-	// The end vector: the key's Vector3 or Transform, else the current one, then x, y, z.
+	// The end vector: the key's Vector3, else the current one, then x and y.
 	Vector3 Target(string key, Vector3 current)
 	{
 		Vector3 v = current;
-		object o = args[key];
-		if (o is Vector3) v = (Vector3)o;
-		else if (o is Transform) v = key == "scale" ? ((Transform)o).localScale : ((Transform)o).position;
+		if (args[key] is Vector3) v = (Vector3)args[key];
 		if (args.ContainsKey("x")) v.x = Num(args, "x", 0f);
 		if (args.ContainsKey("y")) v.y = Num(args, "y", 0f);
-		if (args.ContainsKey("z")) v.z = Num(args, "z", 0f);
 		return v;
 	}
 

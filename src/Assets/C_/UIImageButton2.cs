@@ -37,7 +37,6 @@ public class UIImageButton2 : UIImageButton
 
 	void ShowState()
 	{
-		if (!target) target = GetComponentInChildren<UISprite>();
 		if (!target) return;
 
 		if (disactivated)

@@ -24,16 +24,9 @@ public class CaseWaterManager : MonoBehaviour {
 	}
 
 	IEnumerator MoveVertexs(bool moveTop, float top, float bottom){
-		MeshFilter mf = WaterPlaneParent != null ? WaterPlaneParent.GetComponentInChildren<MeshFilter>() : null;
-		if (mf == null || mf.mesh == null) {
-			yield break;
-		}
-
+		MeshFilter mf = WaterPlaneParent.GetComponentInChildren<MeshFilter>();
 		Mesh mesh = mf.mesh;
 		Vector3[] start = mesh.vertices;
-		if (start.Length == 0) {
-			yield break;
-		}
 
 		float minZ = start[0].z;
 		float maxZ = start[0].z;
@@ -43,7 +36,7 @@ public class CaseWaterManager : MonoBehaviour {
 		}
 
 		//World heights into the mesh's local heights
-		float scaleY = mf.transform.localScale.y != 0 ? mf.transform.localScale.y : 1;
+		float scaleY = mf.transform.localScale.y;
 		float localTop = (top - mf.transform.position.y) / scaleY;
 		float localBottom = (bottom - mf.transform.position.y) / scaleY;
 

@@ -25,24 +25,22 @@ public class VisualManager : MonoBehaviour {
 
 	//An upgrade bought or removed: decorations follow the list, with the change effect
 	public void ChangeUpgradeVisual(int rank, bool[] upgrades){
-		ShowUpgrades(rank, upgrades, true);
+		ShowUpgrades(upgrades, true);
 	}
 
 	//Upgrades given by the mission: decorations follow the list, no effect
 	public void ChangeUpgradeVisualFree(int rank, bool[] upgrades){
-		ShowUpgrades(rank, upgrades, false);
+		ShowUpgrades(upgrades, false);
 	}
 
-	void ShowUpgrades(int rank, bool[] upgrades, bool effect){
-		int n = Mathf.Min(upgrades.Length, ValueBase.CaseStatisticsList[rank].AvailableUpgrade.Length);
-
+	void ShowUpgrades(bool[] upgrades, bool effect){
 		for (int i=0; i<UpgradeVisualList.Length; i++) {
 			GameObject go = UpgradeVisualList[i];
 			if (go == null) {
 				continue;
 			}
 
-			bool show = i < n && upgrades[i];
+			bool show = upgrades[i];
 			if (go.activeSelf != show) {
 				go.SetActive(show);
 

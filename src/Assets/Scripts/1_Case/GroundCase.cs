@@ -27,14 +27,13 @@ public class GroundCase : Case {
 		float quant = c.Quant;
 		int cost = c.Cost;
 
-		for (int i=0; i<upgradeList.Length && i<l.Length; i++) {
+		for (int i=0; i<upgradeList.Length; i++) {
 			if (upgradeList[i]) {
 				quant += l[i].QuantMod;
 				cost += l[i].CostMod;
 			}
 		}
 
-		Cost = c.Cost;
 		TotalMaxWaterQuantityStocked = quant;
 		TotalCost = cost;
 

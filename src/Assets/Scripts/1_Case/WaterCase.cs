@@ -32,7 +32,7 @@ public class WaterCase : Case {
 		UpgradeModifications[] l = ValueBase.CaseStatisticsList [UpdateRank].AvailableUpgrade;
 
 		float bonus = 0;
-		for (int i=0; i<upgradeList.Length && i<l.Length; i++) {
+		for (int i=0; i<upgradeList.Length; i++) {
 			if (upgradeList[i]) {
 				bonus += l[i].FlowMod;
 			}

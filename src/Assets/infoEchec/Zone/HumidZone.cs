@@ -18,11 +18,9 @@ public class HumidZone : GroundCase {
 	public float CurrentWaterQuantityStocked = 0;
 	//Stock at the start of the current flow cycle, to tell a rising from a falling level
 	float PreviousWaterQuantityStocked = 0;
-	bool StockInitialised = false;
 
 	//Icons above the case. Set by GetGUI().
 	public RemplissageManager RemplissageManagerScript = null;
-	string ShownEtat = null;
 
 	public override void InitCase(int i){
 		CaseStatistics c = ValueBase.CaseStatisticsList [i];
@@ -30,11 +28,8 @@ public class HumidZone : GroundCase {
 		MaxDryingSpeed = c.DryingSpeed;
 		NormalWaterQuantityStocked = c.NormalWaterQuantityStocked;
 
-		if (!StockInitialised) {
-			StockInitialised = true;
-			CurrentWaterQuantityStocked = NormalWaterQuantityStocked;
-			PreviousWaterQuantityStocked = CurrentWaterQuantityStocked;
-		}
+		CurrentWaterQuantityStocked = NormalWaterQuantityStocked;
+		PreviousWaterQuantityStocked = CurrentWaterQuantityStocked;
 
 		base.InitCase (i);
 	}
@@ -42,9 +37,6 @@ public class HumidZone : GroundCase {
 	public override void GetGUI(){
 		if (RemplissageManagerScript == null) {
 			RemplissageManagerScript = GetComponent<RemplissageManager>();
-		}
-		if (RemplissageManagerScript != null && RemplissageManagerScript.ZH == null) {
-			RemplissageManagerScript.ZH = this;
 		}
 		base.GetGUI ();
 	}
@@ -91,7 +83,7 @@ public class HumidZone : GroundCase {
 		UpdateGUI ();
 	}
 
-	public void UpdateEtat(){
+	void UpdateEtat(){
 		if (!connected) {
 			MyEtat = EtatList[5];
 		}
@@ -127,11 +119,10 @@ public class HumidZone : GroundCase {
 			}
 		}
 
-		//Icons: only once the case is on the board, and when the state changes
-		if (RemplissageManagerScript == null || LineManagerScript == null || MyEtat == ShownEtat) {
+		//Icons: once GetGUI has found them
+		if (RemplissageManagerScript == null) {
 			return;
 		}
-		ShownEtat = MyEtat;
 
 		if (MyEtat == EtatList[0]) {
 			RemplissageManagerScript.Hide();
