@@ -298,7 +298,7 @@ public class RolloverManager : MonoBehaviour
 		{
 			UpgradeConsommationLabel.text = ums.QuantMod.ToString();
 		}
-		if(ums.FlowMod!=0)
+		if(ums.FlowMod>0)
 		{
 			UpgradeMaximalFlowLabel.text = "+"+ums.FlowMod;
 		}

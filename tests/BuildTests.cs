@@ -121,6 +121,9 @@ public class BuildTests
 		Assert.Equal(supported + 50, tm.TotalMaxFlowSupported);
 		Assert.Equal(wanted - 40, tm.WantedFlow);
 		Assert.False(Host.Click("GeneralUpgradeButton0"));   // 700 > what is left
+		tm.population = 7;   // the last size: the wanted values stay, the dikes' -40 is not taken again
+		Host.Run(4f);
+		Assert.Equal(wanted - 40, tm.WantedFlow);
 		// GUIManager's CloseMenu reaches the town menu
 		Assert.True(Host.Click("OptionsButton"));
 		Assert.False(Host.Find("GestionCenterMenu").activeSelf);
@@ -157,10 +160,10 @@ public class BuildTests
 		Host.Run(0.1f);
 		Assert.Equal(100, tm.ActionPoint);
 		Assert.Equal(6, At(0, 1).UpdateRank);
-		// a tenth of the old TotalCost (200), taken twice by ChangeCase, beside the new case's cost
+		// a tenth of the old TotalCost (200) beside the new case's cost
 		line.ChangeCase(6, At(0, 1).gameObject, 2);
 		Host.Run(0.1f);
-		Assert.Equal(100 - 10 - 20 - 20, tm.ActionPoint);
+		Assert.Equal(100 - 10 - 20, tm.ActionPoint);
 		// too few points for the new cost and the share: refused
 		tm.ActionPoint = 20;
 		line.ChangeCase(2, At(0, 1).gameObject, 7);

@@ -208,6 +208,15 @@ public class InterfaceTests
 	{
 		Board(1);
 		Host.Click("TipsCloseButton");
+		GUIManager gui = Host.Find<GUIManager>();
+		Host.Click("SpeedTimeButton");
+		gui.ShowTips(2);   // a tip by index, before any menu has recorded the time scale
+		Assert.Equal(10f, Time.timeScale);
+		Host.Click("TipsCloseButton");
+		Host.Click("SpeedTimeButton");
+		gui.ShowInformations("text");   // the information that does not pause
+		Host.Click("InformationCloseButton");
+		Assert.Equal(1f, Time.timeScale);
 		Host.Click("ObjectifsButton");
 		Host.Click("OptionsButton");   // objectives, then options
 		Assert.False(Shown("ObjectifsMenu"));

@@ -56,6 +56,11 @@ public class ObjectivesTests
 		Assert.True(Host.Click("Mission2"));
 		Assert.True(Host.Find<MissionManager>().CheckOkList[0].activeSelf);
 		Assert.Empty(EngineHost.Exceptions);
+
+		PlayerPrefs.DeleteAll();
+		Host.StartBoard(6);   // mission 6 has no checks: not won at its first refresh
+		Host.Run(1f);
+		Assert.False(Shown("WinPannel"));
 	}
 
 	[Fact]

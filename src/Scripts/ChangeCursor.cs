@@ -14,7 +14,7 @@ public class ChangeCursor : MonoBehaviour {
 		}
 	}
 	
-	void OnMouseOut()
+	void OnMouseExit()
 	{
 		if(CursorOut != null)
 		{

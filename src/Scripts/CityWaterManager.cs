@@ -60,7 +60,7 @@ public class CityWaterManager : MonoBehaviour {
 				if(gameObject != null)
 				{
 					
-					iTween.StopByName(gameObject ,"moveWater");
+					iTween.StopByName(WaterPlane ,"moveWater");
 				}
 				
 				iTween.MoveTo(	WaterPlane, 

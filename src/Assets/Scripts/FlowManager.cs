@@ -72,6 +72,7 @@ public class FlowManager : MonoBehaviour
                     tempSteps = Random.Range(18, 45);
                 }
                 tempStepNumber.Add(tempSteps);
+                steps += tempSteps;
             }
             StepNumber = tempStepNumber.ToArray();
             PhaseFlow = tempPhaseFlow.ToArray();

@@ -13,7 +13,10 @@ public class FullScreenManager : MonoBehaviour {
 	void Awake () {
         GameObject[] objs = GameObject.FindGameObjectsWithTag("FullScreenManager");
         if (objs.Length > 1)
+        {
             Destroy(this.gameObject);
+            return;
+        }
         DontDestroyOnLoad(this.gameObject);
 
         BasicResolution = Screen.currentResolution;

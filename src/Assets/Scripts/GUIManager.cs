@@ -99,6 +99,10 @@ public class GUIManager : MonoBehaviour {
 
     public void ShowInformations(string s)
     {
+        if (!IsPausingMenuOpen())
+        {
+            OldTimeScale = Time.timeScale;
+        }
         InformationLabel.text = s;
         InformationMenu.SetActive(true);
 
@@ -225,6 +229,10 @@ public class GUIManager : MonoBehaviour {
 
     public void ShowTips(int i)
     {
+        if (!IsPausingMenuOpen())
+        {
+            OldTimeScale = Time.timeScale;
+        }
         CloseOptions();
         CloseObjectifs();
         SendMessage("CloseMenu", SendMessageOptions.DontRequireReceiver);
@@ -295,7 +303,7 @@ public class GUIManager : MonoBehaviour {
 
         if (i < max)
         {
-            PlayerPrefs.GetInt("Start Mission", i + 1);
+            GA.API.Design.NewEvent("Start Mission" + (i + 1));
             PlayerPrefs.SetInt("FromLevel", 1);
             PlayerPrefs.SetInt("ChoosenLevel", i + 1);
             Application.LoadLevel(Application.loadedLevel);

@@ -34,7 +34,7 @@ public class GraphicsManager : MonoBehaviour {
            
 
         }
-        else if (QualitySettings.GetQualityLevel() == Mathf.RoundToInt((float)names.Length / 2))
+        else if (QualitySettings.GetQualityLevel() == Mathf.FloorToInt((float)names.Length / 2))
         {
             if (Medium.activeInHierarchy)
             {
@@ -85,7 +85,7 @@ public class GraphicsManager : MonoBehaviour {
     {
         if (b)
         {
-            QualitySettings.SetQualityLevel(Mathf.RoundToInt((float)names.Length / 2), true);
+            QualitySettings.SetQualityLevel(Mathf.FloorToInt((float)names.Length / 2), true);
         }
 
     }
@@ -107,7 +107,7 @@ public class GraphicsManager : MonoBehaviour {
 
     public void SetMediumQuality()
     {
-        QualitySettings.SetQualityLevel(Mathf.RoundToInt((float)names.Length / 2), true);
+        QualitySettings.SetQualityLevel(Mathf.FloorToInt((float)names.Length / 2), true);
         ActivateBoutton();
 
     }

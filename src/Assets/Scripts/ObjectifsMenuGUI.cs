@@ -618,6 +618,10 @@ GUIManagerScript.TipsManagerScript.ShowTips(16);
 	{
 		bool isComplete=true;
 		bool fail = false;
+		if (MySceneIndex==6 || MySceneIndex==7)
+		{
+			isComplete=false;
+		}
 		if (MySceneIndex==1)
 		{
 			if (ObjectifList[0].IsComplete(TotalManagerScript.MyCount(2)-9))

@@ -192,13 +192,13 @@ public class ValueBase : MonoBehaviour
 
 	public static UpgradeProduction[] UpgradeProductionList={
 		//Sensitization
-		new UpgradeProduction("Education à l'environnement", 0, 100, 25, 100, 0, -10, 700, UpgradeDescription1, UpgradeDescription2_1, DispoUpgrade0),
+		new UpgradeProduction("Education à l'environnement", 0, 100, 25, 100, 0, -10, 700, UpgradeDescription1, UpgradeDescription2_0, DispoUpgrade0),
 		//Dams and pipeline
-		new UpgradeProduction("Digues et aqueduc", 0, 200, 50, -200, 50, -40, 600, UpgradeDescription2, UpgradeDescription2_2, DispoUpgrade1),
+		new UpgradeProduction("Digues et aqueduc", 0, 200, 50, -200, 50, -40, 600, UpgradeDescription2, UpgradeDescription2_3, DispoUpgrade1),
 		//Laws
-		new UpgradeProduction("Lois de protection de l'environnement", 0, -200, 100, 400, 0, 0, 600, UpgradeDescription3, UpgradeDescription2_4, DispoUpgrade2),
+		new UpgradeProduction("Lois de protection de l'environnement", 0, -200, 100, 400, 0, 0, 600, UpgradeDescription3, UpgradeDescription2_6, DispoUpgrade2),
 		//Train and road
-		new UpgradeProduction("Réseau de transports", 0, 500, -150,-100, 0, 0, 200, UpgradeDescription4, UpgradeDescription2_5, DispoUpgrade3),
+		new UpgradeProduction("Réseau de transports", 0, 500, -150,-100, 0, 0, 200, UpgradeDescription4, UpgradeDescription2_8, DispoUpgrade3),
 	};
 	public static int EcoOthers=0;
 	public static int EnvOthers=50;

@@ -14,7 +14,7 @@ public class SoundManager : MonoBehaviour
 
     private void Awake()
     {
-        if(EffectGameobjectList==null)
+        if(EffectGameobjectList==null || EffectGameobjectList.Length==0)
         {
             GetEffects();
         }

@@ -259,6 +259,7 @@ public class TotalManager : MonoBehaviour {
             WantedQuality = ValueBase.PopulationWantedQuality[p];
             WantedEconomy = ValueBase.PopulationWantedEconomy[p];
             WantedEnvironment = ValueBase.PopulationWantedEnvironment[p];
+            PopulationStatsModifications();
         }
         else if (!EndGameButton.activeInHierarchy && !isEnding && ObjectifsMenuGUIScript.MySceneIndex == 9)
         {
@@ -267,7 +268,6 @@ public class TotalManager : MonoBehaviour {
 
 
 
-        PopulationStatsModifications();
     }
 
     // Si le joueur a perdu

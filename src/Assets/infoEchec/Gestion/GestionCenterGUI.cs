@@ -86,7 +86,6 @@ public class GestionCenterGUI : MonoBehaviour
 		UIImageButton2 ibmes= o.GetComponent<UIImageButton2>();
 		if(!ibmes.disactivated && !TotalManagerScript.UpgradeProductionList[i])
 		{
-			i-=separator;
 			int cost=(int)ValueBase.UpgradeProductionList[i].cost;
 			TotalManagerScript.UpgradeProduction(i,cost);
 		}
