@@ -339,7 +339,7 @@ public class RolloverManager : MonoBehaviour
 		UpgradeDescriptionLabel.text = up.Description;
 		UpgradeConsommationLabel.text = up.WantedQuantity.ToString();
 		
-		if(up.FinalFlow!=0)
+		if(up.SupportedFlow>0)
 		{
 			UpgradeMaximalFlowLabel.text = "+"+up.SupportedFlow;
 		}
