@@ -99,10 +99,7 @@ public class GUIManager : MonoBehaviour {
 
     public void ShowInformations(string s)
     {
-        if (!IsPausingMenuOpen())
-        {
-            OldTimeScale = Time.timeScale;
-        }
+        RecordTimeScale();
         InformationLabel.text = s;
         InformationMenu.SetActive(true);
 
@@ -110,19 +107,20 @@ public class GUIManager : MonoBehaviour {
 
     public void ShowInformations(string s, string title)
     {
-        if (!IsPausingMenuOpen())
-        {
-            OldTimeScale = Time.timeScale;
-        }
+        RecordTimeScale();
         InformationTitleLabel.text = title;
         InformationLabel.text = s;
         InformationMenu.SetActive(true);
         Time.timeScale = 0;
     }
 
-    bool IsPausingMenuOpen()
+    // The time scale that closing restores, unless a pausing window already recorded it.
+    void RecordTimeScale()
     {
-        return OptionsMenu.activeSelf || ObjectifsMenu.activeSelf || InformationMenu.activeSelf;
+        if (!(OptionsMenu.activeSelf || ObjectifsMenu.activeSelf || InformationMenu.activeSelf))
+        {
+            OldTimeScale = Time.timeScale;
+        }
     }
 
     public void HideInformations()
@@ -174,10 +172,7 @@ public class GUIManager : MonoBehaviour {
 
     public void OpenOptions()
     {
-        if (!IsPausingMenuOpen())
-        {
-            OldTimeScale = Time.timeScale;
-        }
+        RecordTimeScale();
         CloseTips();
         CloseObjectifs();
         SendMessage("CloseMenu", SendMessageOptions.DontRequireReceiver);
@@ -201,10 +196,7 @@ public class GUIManager : MonoBehaviour {
     {
         if(!isOpenTips)
         {
-            if (!IsPausingMenuOpen())
-            {
-                OldTimeScale = Time.timeScale;
-            }
+            RecordTimeScale();
             CloseOptions();
             CloseObjectifs();
             SendMessage("CloseMenu", SendMessageOptions.DontRequireReceiver);
@@ -229,10 +221,7 @@ public class GUIManager : MonoBehaviour {
 
     public void ShowTips(int i)
     {
-        if (!IsPausingMenuOpen())
-        {
-            OldTimeScale = Time.timeScale;
-        }
+        RecordTimeScale();
         CloseOptions();
         CloseObjectifs();
         SendMessage("CloseMenu", SendMessageOptions.DontRequireReceiver);
@@ -244,10 +233,7 @@ public class GUIManager : MonoBehaviour {
 
     public void OpenObjectifs()
     {
-        if (!IsPausingMenuOpen())
-        {
-            OldTimeScale = Time.timeScale;
-        }
+        RecordTimeScale();
         CloseOptions();
         CloseTips();
         SendMessage("CloseMenu" , SendMessageOptions.DontRequireReceiver);
@@ -266,10 +252,7 @@ public class GUIManager : MonoBehaviour {
 
     public void OpenConstructionMenu()
     {
-        if (!IsPausingMenuOpen())
-        {
-            OldTimeScale = Time.timeScale;
-        }
+        RecordTimeScale();
         CloseTips();
         CloseOptions();
         CloseObjectifs();

@@ -89,7 +89,7 @@ public class LineManager : MonoBehaviour {
 			float test = GC.TotalCost/10f +ValueBase.CaseStatisticsList[j].Cost;
 			if(test <= TotalManagerScript.ActionPoint)
 			{
-				TotalManagerScript.ActionPoint = Mathf.RoundToInt(TotalManagerScript.ActionPoint - ValueBase.CaseStatisticsList[j].Cost);
+				TotalManagerScript.ActionPoint -= ValueBase.CaseStatisticsList[j].Cost;
 				
 				Transform Parent = before.transform.parent;
 				
