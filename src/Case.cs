@@ -98,22 +98,22 @@ public class Case : MonoBehaviour {
 
 		UpgradeModifications[] l= ValueBase.CaseStatisticsList [UpdateRank].AvailableUpgrade;
 
-		int m = 0;
-		int m2 = 0;
-		int m3 = 0;
+		int eco = 0;
+		int env = 0;
+		int qual = 0;
 
 		for (int i=0; i<upgradeList.Length; i++) {
 			if (upgradeList[i] == true) {
 				UpgradeModifications u= l[i];
-				m+=u.EcoMod;
-				m2+=u.EnvMod;
-				m3+=u.QualMod;
+				eco+=u.EcoMod;
+				env+=u.EnvMod;
+				qual+=u.QualMod;
 			}
 		}
 
-		TotalEconomy = Economy+m;
-		TotalEnvironment = Environment+m2;
-		TotalWaterQualityChange = WaterQualityChange+m3;
+		TotalEconomy = Economy+eco;
+		TotalEnvironment = Environment+env;
+		TotalWaterQualityChange = WaterQualityChange+qual;
 
 		UpdateGUI ();
 	}
@@ -122,24 +122,24 @@ public class Case : MonoBehaviour {
 		//This function set true or false the ability for incompatible upgrades to be activated
 
 
-		bool b = true;
-		bool b2 = false;
+		bool canActivate = true;
+		bool canDeactivate = false;
 		
 		if (i >= upgradeList.Length) {
-			b=false;
+			canActivate=false;
 		}
 		
 		else {
 			if(IncompatibleUpgradesList != null && IncompatibleUpgradesList[i] != null){
 			foreach(int j in IncompatibleUpgradesList[i]){
-				if(upgradeList[j] == true) {b = false;}
+				if(upgradeList[j] == true) {canActivate = false;}
 			}
 			}
 
 			if(upgradeList[i])
 			{		
-				b=false;
-				b2=true;
+				canActivate=false;
+				canDeactivate=true;
 			}	
 		}
 
@@ -151,7 +151,7 @@ public class Case : MonoBehaviour {
 		UpgradeModifications u = c.AvailableUpgrade[i];
 
 
-		if (b2 == true && LineManagerScript.TotalManagerScript.ActionPoint >= Mathf.RoundToInt(u.CostMod/2f)) 
+		if (canDeactivate == true && LineManagerScript.TotalManagerScript.ActionPoint >= Mathf.RoundToInt(u.CostMod/2f)) 
 		{
 			LineManagerScript.TotalManagerScript.ActionPoint -= Mathf.RoundToInt(u.CostMod/2f); 
 
@@ -160,7 +160,7 @@ public class Case : MonoBehaviour {
 			UpgradeCase(); 
 		}
 
-		if(b == true && LineManagerScript.TotalManagerScript.ActionPoint >= u.CostMod)
+		if(canActivate == true && LineManagerScript.TotalManagerScript.ActionPoint >= u.CostMod)
 		{
 			LearningInfos(u); 
 
@@ -176,20 +176,20 @@ public class Case : MonoBehaviour {
 		{
 			foreach(int i in l)
 			{
-				bool b = true;
+				bool canActivate = true;
 
 				if (i >= upgradeList.Length) {
-					b=false;
+					canActivate=false;
 				}
 
 				else if(IncompatibleUpgradesList != null && IncompatibleUpgradesList[i] != null){
 					foreach(int j in IncompatibleUpgradesList[i]){
-						if(upgradeList[j] == true) {b = false;}
+						if(upgradeList[j] == true) {canActivate = false;}
 					}
 				}
 
 				CaseStatistics c = ValueBase.CaseStatisticsList [UpdateRank]; 
-				if (b == true) {
+				if (canActivate == true) {
 					UpgradeModifications u = c.AvailableUpgrade [i];
 
 					upgradeList [i] = true; 
@@ -201,9 +201,7 @@ public class Case : MonoBehaviour {
 	}
 
 	public void LearningInfos(UpgradeModifications u) {
-		string name = u.UpgradeName;
-
-		switch (name) {
+		switch (u.UpgradeName) {
 		case "Protection":
 			LineManagerScript.TotalManagerScript.LearningManagerScript.BuildProtectedZone();
 			break;

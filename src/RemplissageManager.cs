@@ -89,9 +89,9 @@ public class RemplissageManager : MonoBehaviour
         if(My3dCamera!=null)
         {
 		    Vector3 v = ZH.transform.parent.position;
-            Vector3 temp = My3dCamera.WorldToScreenPoint(v);
-            Vector3 temp2 = MyUICamera.ScreenToWorldPoint(temp);
-            MyPanel.transform.position = new Vector3(temp2.x,temp2.y,0);
+            Vector3 screenPoint = My3dCamera.WorldToScreenPoint(v);
+            Vector3 uiPoint = MyUICamera.ScreenToWorldPoint(screenPoint);
+            MyPanel.transform.position = new Vector3(uiPoint.x,uiPoint.y,0);
             MyPanel.transform.localScale = Vector3.one;
 		    MyPanel.transform.localEulerAngles = Vector3.zero;
         }

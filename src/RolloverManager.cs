@@ -225,23 +225,23 @@ public class RolloverManager : MonoBehaviour
 	{
         if (cs.montype == Case.TypeCase.ZH)
         {
-            HumidZone hzRolloverPanel = (HumidZone)cs;
-            HumidZoneNameLabel.text = hzRolloverPanel.CaseName;
-            HumidZoneEnvironmentLabel.text = hzRolloverPanel.TotalEnvironment.ToString();
-            HumidZoneEconomyLabel.text = hzRolloverPanel.TotalEconomy.ToString();
-            HumidZoneQualityLabel.text = hzRolloverPanel.TotalWaterQualityChange.ToString();
-            HumidZoneWaterQuantityStockedLabel.text = hzRolloverPanel.CurrentWaterQuantityStocked + "/" + hzRolloverPanel.TotalMaxWaterQuantityStocked;
-            EtatValueLabel.text = hzRolloverPanel.MyEtat;
-			if(hzRolloverPanel.MyEtat==HumidZone.EtatList[0])
+            HumidZone hz = (HumidZone)cs;
+            HumidZoneNameLabel.text = hz.CaseName;
+            HumidZoneEnvironmentLabel.text = hz.TotalEnvironment.ToString();
+            HumidZoneEconomyLabel.text = hz.TotalEconomy.ToString();
+            HumidZoneQualityLabel.text = hz.TotalWaterQualityChange.ToString();
+            HumidZoneWaterQuantityStockedLabel.text = hz.CurrentWaterQuantityStocked + "/" + hz.TotalMaxWaterQuantityStocked;
+            EtatValueLabel.text = hz.MyEtat;
+			if(hz.MyEtat==HumidZone.EtatList[0])
 			{
 				EtatValueLabel.color = MyGreen;
 			}
-			else if (hzRolloverPanel.MyEtat==HumidZone.EtatList[1] || hzRolloverPanel.MyEtat==HumidZone.EtatList[2])
+			else if (hz.MyEtat==HumidZone.EtatList[1] || hz.MyEtat==HumidZone.EtatList[2])
 			{
 				EtatValueLabel.color = MyOrange;
 			}
-			else if (hzRolloverPanel.MyEtat==HumidZone.EtatList[3] || hzRolloverPanel.MyEtat==HumidZone.EtatList[4] 
-			|| hzRolloverPanel.MyEtat==HumidZone.EtatList[5])
+			else if (hz.MyEtat==HumidZone.EtatList[3] || hz.MyEtat==HumidZone.EtatList[4] 
+			|| hz.MyEtat==HumidZone.EtatList[5])
 			{
 				EtatValueLabel.color = MyRed;
 			}

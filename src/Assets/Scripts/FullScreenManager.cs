@@ -48,14 +48,14 @@ public class FullScreenManager : MonoBehaviour {
     {
         Resolution BestResolution = BasicResolution;
 
-        foreach (Resolution i in Screen.resolutions)
+        foreach (Resolution resolution in Screen.resolutions)
         {
-            if (i.width > BasicScreenWidth)
+            if (resolution.width > BasicScreenWidth)
             {
-                float ret = (float)i.width / i.height;
-                if(ret == BasicRatio)
+                float ratio = (float)resolution.width / resolution.height;
+                if(ratio == BasicRatio)
                 {
-                    BestResolution = i;
+                    BestResolution = resolution;
                 }
             }
         }

@@ -33,8 +33,8 @@ public class LearningManager : MonoBehaviour {
 	private int HydroElectricityBuiltBonus = 1000;
 	private int AmenagedRiverBuiltBonus = 1000;
 	private int BioAgricultureBuiltBonus = 1000;
-	private int BufferStripsBuiltbonus = 1000;
-	private int IntensiveAgriculturebuiltBonus = 1000;
+	private int BufferStripsBuiltBonus = 1000;
+	private int IntensiveAgricultureBuiltBonus = 1000;
 
 	private bool[] EvolutionsBoolList = new bool[4];
 	private int EvolutionBuiltBonus = 1000;
@@ -159,8 +159,8 @@ public class LearningManager : MonoBehaviour {
 
 		//IntensiveAgriculture
 		if(IntensiveAgricultureBuilt){
-			TotalManagerScript.ScorePoints += IntensiveAgriculturebuiltBonus;
-			FonctionnalitePoints += IntensiveAgriculturebuiltBonus;
+			TotalManagerScript.ScorePoints += IntensiveAgricultureBuiltBonus;
+			FonctionnalitePoints += IntensiveAgricultureBuiltBonus;
 			UsedFonctionnalite +=1;
 		}
 		TotalFonctionnalite += 1;
@@ -178,8 +178,8 @@ public class LearningManager : MonoBehaviour {
 
 		//Bandes tampons
 		if(BufferStripsBuilt){
-			TotalManagerScript.ScorePoints += BufferStripsBuiltbonus;
-			FonctionnalitePoints += BufferStripsBuiltbonus;
+			TotalManagerScript.ScorePoints += BufferStripsBuiltBonus;
+			FonctionnalitePoints += BufferStripsBuiltBonus;
 			UsedFonctionnalite +=1;			
 		}
 		TotalFonctionnalite += 1;

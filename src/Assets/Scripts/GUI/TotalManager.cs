@@ -633,7 +633,7 @@ public class TotalManager : MonoBehaviour {
 
     }
 
-    public void PopulationAugmentation(int ENV,int ECO ,int SOCIAL)
+    public void PopulationAugmentation(int ECO,int ENV ,int SOCIAL)
     {
         if ((population < OnlyEndGrowPopulation || isEnding))
         {
@@ -669,10 +669,10 @@ public class TotalManager : MonoBehaviour {
         CanGrow = i;
     }
 
-    public void ScorePointsUpdate(int par1,int par2, int par3)
+    public void ScorePointsUpdate(int eco,int env, int social)
     {
-        int sum = par1 + par2 + par3;
-        int diff = Mathf.Abs(par1 - par3) + Mathf.Abs(par1 - par2) + Mathf.Abs(par2 - par3);
+        int sum = eco + env + social;
+        int diff = Mathf.Abs(eco - social) + Mathf.Abs(eco - env) + Mathf.Abs(env - social);
 
         ScorePoints += Mathf.RoundToInt(Mathf.Max(0,(sum - diff)) / 100f * ValueBase.PopulationBonusPoints[Mathf.FloorToInt(population)]);
     }
@@ -886,7 +886,7 @@ public class TotalManager : MonoBehaviour {
         return count;
     }
 
-    public float MyCount(string un, bool wantedValue)
+    public float MyCount(string upgradeName, bool wantedValue)
     {
         int count = 0;
         foreach (LineManager L in LineManagerList)
@@ -896,7 +896,7 @@ public class TotalManager : MonoBehaviour {
                 CaseStatistics CaseStat = ValueBase.CaseStatisticsList[C.UpdateRank];
                 for (int i = 0; i < CaseStat.AvailableUpgrade.Length; i++)
                 {
-                    if (CaseStat.AvailableUpgrade[i].UpgradeName == un && C.upgradeList[i] == wantedValue)
+                    if (CaseStat.AvailableUpgrade[i].UpgradeName == upgradeName && C.upgradeList[i] == wantedValue)
                     {
                         count++;
                     }

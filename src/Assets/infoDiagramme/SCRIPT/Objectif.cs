@@ -100,7 +100,7 @@ public class Objectif
 
 	}
 
-	public bool IsComplete(object CurrentValue)
+	public bool IsComplete(object value)
 	{
 		bool result = false;
 		if(numberValue)
@@ -108,7 +108,7 @@ public class Objectif
 			
 
 			float w=(float) WantedValue;
-			float c= (float) CurrentValue;
+			float c= (float) value;
 
 			if(WantSupValue)
 			{
@@ -131,10 +131,10 @@ public class Objectif
 		}else if(booleanValue)
 		{
 			bool w =(bool) WantedValue;
-			bool c= (bool) CurrentValue;
+			bool c= (bool) value;
 			return  c== w ;
 
 		}
-		return CurrentValue == WantedValue;
+		return value == WantedValue;
 	}
 }
