@@ -198,11 +198,11 @@ public class FlowManager : MonoBehaviour
     {
         if (TotalManagerScript.CurrentFlow > PhaseFlow[CurrentPhase])
         {
-            TotalManagerScript.CurrentFlow = Mathf.Clamp(TotalManagerScript.CurrentFlow - (20), PhaseFlow[CurrentPhase], TotalManagerScript.CurrentFlow);
+            TotalManagerScript.CurrentFlow = Mathf.Clamp(TotalManagerScript.CurrentFlow - 20, PhaseFlow[CurrentPhase], TotalManagerScript.CurrentFlow);
         }
         else if (TotalManagerScript.CurrentFlow < PhaseFlow[CurrentPhase])
         {
-            TotalManagerScript.CurrentFlow = Mathf.Clamp(TotalManagerScript.CurrentFlow + (20), TotalManagerScript.CurrentFlow,
+            TotalManagerScript.CurrentFlow = Mathf.Clamp(TotalManagerScript.CurrentFlow + 20, TotalManagerScript.CurrentFlow,
             PhaseFlow[CurrentPhase]);
         }
         else
@@ -234,11 +234,11 @@ public class FlowManager : MonoBehaviour
         TotalManagerScript.PreviousFlow = TotalManagerScript.CurrentFlow;
         if (TotalManagerScript.CurrentFlow > PhaseFlow[CurrentPhase])
         {
-            TotalManagerScript.CurrentFlow = Mathf.Clamp(TotalManagerScript.CurrentFlow - (20), PhaseFlow[CurrentPhase], TotalManagerScript.CurrentFlow);
+            TotalManagerScript.CurrentFlow = Mathf.Clamp(TotalManagerScript.CurrentFlow - 20, PhaseFlow[CurrentPhase], TotalManagerScript.CurrentFlow);
         }
         else if (TotalManagerScript.CurrentFlow < PhaseFlow[CurrentPhase])
         {
-            TotalManagerScript.CurrentFlow = Mathf.Clamp(TotalManagerScript.CurrentFlow + (20), TotalManagerScript.CurrentFlow,
+            TotalManagerScript.CurrentFlow = Mathf.Clamp(TotalManagerScript.CurrentFlow + 20, TotalManagerScript.CurrentFlow,
             PhaseFlow[CurrentPhase]);
         }
         else

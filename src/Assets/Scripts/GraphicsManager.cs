@@ -22,7 +22,6 @@ public class GraphicsManager : MonoBehaviour {
 
     public void ActivateBoutton()
     {
-        char[] delimiter = new char[] { '_' };
         if (QualitySettings.GetQualityLevel() == 0)
         {
             if(Low.activeInHierarchy)

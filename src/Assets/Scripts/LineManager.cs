@@ -86,8 +86,7 @@ public class LineManager : MonoBehaviour {
 			
 			GroundCase GC = before.GetComponent<GroundCase>();
 
-			float test = GC.TotalCost/10f +ValueBase.CaseStatisticsList[j].Cost;
-			if(test <= TotalManagerScript.ActionPoint)
+			if(GC.TotalCost/10f +ValueBase.CaseStatisticsList[j].Cost <= TotalManagerScript.ActionPoint)
 			{
 				TotalManagerScript.ActionPoint -= ValueBase.CaseStatisticsList[j].Cost;
 				
@@ -215,9 +214,9 @@ public class LineManager : MonoBehaviour {
 	
 	
 	public bool CaseHere(GameObject go,int i){
-		if(ValueBase.CaseStatisticsList[(i)].ForcedPosition != null){
+		if(ValueBase.CaseStatisticsList[i].ForcedPosition != null){
 			
-			foreach(int j in ValueBase.CaseStatisticsList[(i)].ForcedPosition){
+			foreach(int j in ValueBase.CaseStatisticsList[i].ForcedPosition){
 				
 				if(j == go.GetComponentInChildren<Case>().GridPosition){
 					return true;
@@ -271,11 +270,11 @@ public class LineManager : MonoBehaviour {
 		
 		if(index > WaterCaseScript.GridPosition){ //Si je ne suis pas dans la bonne direction
 			
-			return (CaseList[index-1].montype == Case.TypeCase.ZH|| CaseList[index-1].montype == Case.TypeCase.OTHER  || CaseList[index-1].montype == 0)  && IsConnected(index-1);
+			return (CaseList[index-1].montype == Case.TypeCase.ZH|| CaseList[index-1].montype == Case.TypeCase.OTHER  || CaseList[index-1].montype == Case.TypeCase.WATER)  && IsConnected(index-1);
 		}
 		else if(index < WaterCaseScript.GridPosition){
 			
-			return (CaseList[index].montype == Case.TypeCase.ZH|| CaseList[index].montype == Case.TypeCase.OTHER || (int)CaseList[index].montype == 0)  && IsConnected(index+1);
+			return (CaseList[index].montype == Case.TypeCase.ZH|| CaseList[index].montype == Case.TypeCase.OTHER || CaseList[index].montype == Case.TypeCase.WATER)  && IsConnected(index+1);
 		}
 		return true;
 		
@@ -331,30 +330,30 @@ public class LineManager : MonoBehaviour {
 		if(MaxSupportedFlow > TotalManagerScript.TotalMaxFlowSupported){
 			
 			float TotalFlow = MaxSupportedFlow - TotalManagerScript.TotalMaxFlowSupported;
-			float TotalMaxDryingSpeed = 0;
+			float TotalMaxFillingSpeed = 0;
 			
 			for(int j = 0;j<ZHListe.Count;j++){
 				HumidZone ZH = (HumidZone)ZHListe[j];
 				if(ZH.MaxFillingSpeed <= ZH.TotalMaxWaterQuantityStocked-ZH.CurrentWaterQuantityStocked ){
-					TotalMaxDryingSpeed +=  ZH.MaxFillingSpeed;
+					TotalMaxFillingSpeed +=  ZH.MaxFillingSpeed;
 				}
 				else{
-					TotalMaxDryingSpeed += ZH.TotalMaxWaterQuantityStocked-ZH.CurrentWaterQuantityStocked;
+					TotalMaxFillingSpeed += ZH.TotalMaxWaterQuantityStocked-ZH.CurrentWaterQuantityStocked;
 				}
 				
 			}
 			
 			
-			if(TotalFlow <= TotalMaxDryingSpeed){
+			if(TotalFlow <= TotalMaxFillingSpeed){
 				
 				DeltaLevel-= TotalFlow;
 				
 				FillZH(ZHListe,TotalFlow);
 				
 			}else{
-				DeltaLevel-=TotalMaxDryingSpeed;
+				DeltaLevel-=TotalMaxFillingSpeed;
 				
-				FillZH(ZHListe,TotalMaxDryingSpeed);
+				FillZH(ZHListe,TotalMaxFillingSpeed);
 			}
 			
 			
@@ -514,7 +513,7 @@ public class LineManager : MonoBehaviour {
 	public void SetVariation(float f){
 		foreach(Case C in CaseList)
 		{
-			if((int)C.montype == 0){
+			if(C.montype == Case.TypeCase.WATER){
 				
 				C.GetComponent<CaseWaterManager>().MyTime = f;
 			}

@@ -96,7 +96,7 @@ public class MenuManager : MonoBehaviour {
 		
 		while (!Application.CanStreamedLevelBeLoaded(i))
 		{
-			yield return new WaitForSeconds(0.1f);;
+			yield return new WaitForSeconds(0.1f);
 		}
 		Debug.Log("START LOADING "+i);
 		MYasync = Application.LoadLevelAsync(i);

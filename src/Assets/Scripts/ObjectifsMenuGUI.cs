@@ -444,7 +444,7 @@ GUIManagerScript.TipsManagerScript.ShowTips(16);
 			Objectif LeObjectif=new Objectif(true,"Accomplissez vos objectifs en moins de 10 minutes","bool",false,Objectif.TypeObjectifs.chrono);
 			if (InGame)
 			{
-				TotalManagerScript.FlowManagerScript.StepLimit= (int)(Mathf.RoundToInt(600/TotalManagerScript.FlowManagerScript.GetTimeStep()));
+				TotalManagerScript.FlowManagerScript.StepLimit= Mathf.RoundToInt(600/TotalManagerScript.FlowManagerScript.GetTimeStep());
 				GUIManagerScript.SetTime();
 			}
 			MyObjectif.Add(LeObjectif);
@@ -511,7 +511,7 @@ GUIManagerScript.TipsManagerScript.ShowTips(16);
 			Objectif LeObjectif2=new Objectif(true,"Accomplissez vos objectifs en moins de 30 minutes","bool",false,Objectif.TypeObjectifs.chrono); 
 			if (InGame)
 			{
-				TotalManagerScript.FlowManagerScript.StepLimit=(int)(Mathf.RoundToInt(1800/TotalManagerScript.FlowManagerScript.GetTimeStep()));
+				TotalManagerScript.FlowManagerScript.StepLimit=Mathf.RoundToInt(1800/TotalManagerScript.FlowManagerScript.GetTimeStep());
 				GUIManagerScript.SetTime();
 			}
 			MyObjectif.Add(LeObjectif2);
@@ -561,7 +561,7 @@ GUIManagerScript.TipsManagerScript.ShowTips(16);
 
 		ArrayList MyObjectifManagerArraylist= new ArrayList();
 		ArrayList MyEndObjectifManagerArraylist= new ArrayList();
-		Objectif ObjecitfPrec=null;
+		Objectif ObjectifPrec=null;
 		int index =-1;
 		foreach (Objectif obj in ObjectifList)
 		{
@@ -587,13 +587,13 @@ GUIManagerScript.TipsManagerScript.ShowTips(16);
 
 			TempPosition+= new Vector3(0,BetweenSpace,0); 
 			EndPosition+= new Vector3(0,BetweenSpace,0); 
-			ObjecitfPrec=obj;
+			ObjectifPrec=obj;
 
-			if (ObjecitfPrec!=null)
+			if (ObjectifPrec!=null)
 			{
-				if (ObjecitfPrec.Astuce!=null && ObjecitfPrec.Astuce!=string.Empty)
+				if (ObjectifPrec.Astuce!=null && ObjectifPrec.Astuce!=string.Empty)
 				{
-					Debug.Log(ObjecitfPrec.Astuce +" "+index);
+					Debug.Log(ObjectifPrec.Astuce +" "+index);
 					TempPosition+=new Vector3(0,-30,0);
 				}
 			}

@@ -9,10 +9,6 @@ public class LineRendererManager : MonoBehaviour {
 		LineRendererScriptA.useWorldSpace = true;
 		LineRendererScriptB.useWorldSpace = true;
 		LineRendererScriptC.useWorldSpace = true;
-		Vector3[] VTheTriangle = new Vector3[3];
-		VTheTriangle[0]= a.position;
-		VTheTriangle[1]= b.position;
-		VTheTriangle[2]= c.position;
 		LineRendererScriptA.SetPosition(0,a.position);
 		LineRendererScriptA.SetPosition(1,b.position);
 		LineRendererScriptB.SetPosition(0,b.position);

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class GroundCaseGUI : MonoBehaviour
 {
@@ -10,7 +9,6 @@ public class GroundCaseGUI : MonoBehaviour
 	public UILabel EnvironmentLabel;
 	public UILabel QuantityLabel;
 	//********************************
-	static Dictionary<string, int> cg;
 	
 
 

@@ -86,7 +86,7 @@ public class GestionCenterGUI : MonoBehaviour
 		UIImageButton2 ibmes= o.GetComponent<UIImageButton2>();
 		if(!ibmes.disactivated && !TotalManagerScript.UpgradeProductionList[i])
 		{
-			int cost=(int)ValueBase.UpgradeProductionList[i].cost;
+			int cost=ValueBase.UpgradeProductionList[i].cost;
 			TotalManagerScript.UpgradeProduction(i,cost);
 		}
 		Affiche();
